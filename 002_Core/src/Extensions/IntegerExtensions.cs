@@ -1,0 +1,47 @@
+using Core.Properties;
+using Microsoft.Win32;
+using System;
+using System.Linq;
+using System.Management;
+using System.Net.NetworkInformation;
+using System.Resources;
+using System.ServiceProcess;
+
+namespace Core.Extensions
+{
+    public static class IntegerExtensions
+    {
+        public static bool IsPortFreeToListen(this int port, ref string errorMessage)
+        {            
+            errorMessage = string.Empty;
+
+            var activeTcpListeners = IPGlobalProperties.GetIPGlobalProperties()?.GetActiveTcpListeners();
+
+            var isAvailable = activeTcpListeners != null && !activeTcpListeners.Any(tcpi => tcpi.Port == port);
+
+            if (!isAvailable)
+            {
+                errorMessage = Resources.PortAlreadyInUse;
+            }
+            
+            return isAvailable;
+        }
+
+        public static double PercentageAbsolute(this int relative, int absolute, int decimals = 2, bool truncate = false)
+        {
+            var takeAway = double.NaN;
+
+            if (absolute != 0)
+            {
+                relative = Math.Abs(relative);
+                absolute = Math.Abs(absolute);
+
+                double fullPercentage = ((double)relative / absolute) * 100;
+
+                takeAway = Math.Round(fullPercentage, decimals, truncate ? MidpointRounding.ToEven : MidpointRounding.AwayFromZero);
+            }
+
+            return takeAway;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Core.GUI.Debugging
+{
+    /// <summary>
+    /// Holds no state, and constructing it has no effect.
+    /// </summary>
+    public class DebugClass
+    {
+        public DebugClass()
+        {
+        }
+    }
+}
