@@ -98,7 +98,7 @@ public class AnyTextToRtfConverter : IDisposable
                 Color? foreColor = characterProperties.ForeColor;
                 bool? bold = characterProperties.Bold;
                 bool? italic = characterProperties.Italic;
-                UnderlineType? underlineType = characterProperties.Underline;
+                DevExpress.XtraRichEdit.API.Native.UnderlineType? underlineType = characterProperties.Underline;
                 StrikeoutType? strikethrough = characterProperties.Strikeout;
                 _DocumentServer.Document.EndUpdateCharacters(characterProperties);
                 // Mixed sizes across a word give a null size, which falls back to 10 points; the
@@ -109,7 +109,7 @@ public class AnyTextToRtfConverter : IDisposable
                     Bold = (bold ?? false),
                     Italic = (italic ?? false),
                     Strikethrough = ((strikethrough ?? StrikeoutType.None) != StrikeoutType.None),
-                    UnderlineType = SpreadSheetUnderLineTypeConverter.Convert(underlineType ?? UnderlineType.None)
+                    UnderlineType = SpreadSheetUnderLineTypeConverter.Convert(underlineType ?? DevExpress.XtraRichEdit.API.Native.UnderlineType.None)
                 };
                 // The last word gets no trailing space so the cell text does not end in
                 // whitespace.

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Core.Classes;
 using Core.Logging;
 
 namespace Core
@@ -117,7 +116,7 @@ namespace Core
 
                     if (areValid)
                     {
-                        plainText = Itenso.Rtf.Converter.Html.HtmlTextConverterExtensions.GetPlainTextFromHTML(htmlCandidateText);
+                        plainText = RichTextProcessor.HtmlConversionHelper.HtmlToPlainText(htmlCandidateText);
                     }
                 }
             }

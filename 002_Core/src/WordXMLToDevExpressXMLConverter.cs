@@ -1,7 +1,6 @@
 using DevExpress.XtraRichEdit;
 using System;
 using System.Linq;
-using Core.Classes;
 using System.Windows.Data;
 
 namespace Core

@@ -15,7 +15,7 @@ namespace Core
 
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            string errorMessage;
+            string errorMessage = null;
             var returnValue = _TheConverter?.Convert(value, targetType, parameter, culture, out errorMessage) as string;
 
             if (!string.IsNullOrWhiteSpace(errorMessage))

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using System.Collections.Generic;
-using Core.Paths.PathManager;
 using System.Threading.Tasks;
 using System.Text.RegularExpressions;
 using System.Text;

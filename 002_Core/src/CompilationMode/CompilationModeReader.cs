@@ -7,6 +7,7 @@ using System.Text.RegularExpressions;
 using Privara.Crypto;
 using Core.CompilationMode.Enums;
 using Core.Logging;
+using Core.Database.Elratro_Certification_Login_Embedded_Db;
 
 namespace Core.CompilationMode
 {

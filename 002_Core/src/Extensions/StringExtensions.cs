@@ -481,11 +481,11 @@ namespace Core.Extensions
         {
             // Names are limited to 120 characters with no prefix; the requirement variant below
             // uses the "Requirement" prefix.
-            return RhapsodyNameHelper.ToSafeRhapsodyElementName(textToNormalize, namePrefix: "", maxLength: 120);
+            return RhapsodyNameHelper.ToSafeRhapsodyElementName(textToNormalize, metaClass: "", maxLength: 120);
         }
         public static string NormalizeTextForRhapsodyRequirements(string textToNormalize)
         {
-            return RhapsodyNameHelper.ToSafeRhapsodyElementName(textToNormalize, namePrefix: "Requirement", maxLength: 120);
+            return RhapsodyNameHelper.ToSafeRhapsodyElementName(textToNormalize, metaClass: "Requirement", maxLength: 120);
         }
         public static bool StartWithNumber(string text)
         {

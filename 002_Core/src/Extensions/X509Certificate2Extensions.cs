@@ -3,6 +3,7 @@ using SRL.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 
 namespace Core.Extensions
@@ -63,11 +64,12 @@ namespace Core.Extensions
                         if (bValidated.GetValueOrDefault(true) && storeToCheckThatCotainsCertificateForSubject != null && bValidated != null)
                         {
                             //Si el store esta definido y el algoritmo se ha ejecutado bien, intentar comprobar que el subject esta en la lista del store de disco correcto
+                            string strSearchError = null;
                             IEnumerable<X509Certificate2> certs = storeToCheckThatCotainsCertificateForSubject.SearchCertificates(new List<X509CertificateFindCriteria>(
                             new X509CertificateFindCriteria[] {
                                 //Probamos con el método .Subject.StartWith("CN=") porque en .net il cambia el orden de los parámetros del subject
-                                new X509CertificateFindCriteria(X509FindType.FindBySubjectDistinguishedName, certificate.Subject.StartsWith("CN=") ? certificate.Subject : "CN=" + certificate.Subject)
-                            }), out string strSearchError);
+                                new X509CertificateFindCriteria(X509FindType.FindBySubjectDistinguishedName, certificate.Subject.StartsWith("CN=") ? certificate.Subject : "CN=" + certificate.Subject, false)
+                            }), ref strSearchError);
 
                             // If the search returns null, the null-conditional comparison yields
                             // false, so a failed search counts as not found. The search error text

@@ -103,7 +103,7 @@ namespace Core.Logging {
                 string descriptivePath = Path.GetFullPath(Path.Combine(myLog.DefaultFileLogWriter.CustomLocation, ".."));
                 sFullFilePathOld = myLog.DefaultFileLogWriter.FullLogFileName;
                 string fileNameToCheckIfLastRunWasAsService = string.Empty;
-                if (ServiceUtils.IsService(out fileNameToCheckIfLastRunWasAsService))
+                if (ServiceUtils.IsService(ref fileNameToCheckIfLastRunWasAsService))
                 {
                     sPath = Path.Combine(Path.GetDirectoryName(executingAssembly.Location), "Log");
                     myLog.DefaultFileLogWriter.CustomLocation = sPath;

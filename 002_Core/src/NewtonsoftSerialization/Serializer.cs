@@ -112,6 +112,41 @@ namespace Core.NewtonsoftSerialization
         #endregion
 
         /// <summary>
+        /// Compressed JSON without encryption.
+        /// </summary>
+        public static string Serialize<T>(T value)
+        {
+            return value.Serialize(null, false);
+        }
+
+        /// <summary>
+        /// With excludeDefaultValues false every member is written, null and default ones
+        /// included, as the overload below does.
+        /// </summary>
+        public static string Serialize(object value, bool excludeDefaultValues)
+        {
+            if (!excludeDefaultValues)
+            {
+                return value.Serialize(null, false);
+            }
+
+            JsonSerializerSettings settings = new JsonSerializerSettings()
+            {
+                DefaultValueHandling = DefaultValueHandling.Ignore,
+                NullValueHandling = NullValueHandling.Ignore
+            };
+            return JsonConvert.SerializeObject(value, Formatting.None, settings).Compress();
+        }
+
+        /// <summary>
+        /// Reads text written by Serialize without encryption.
+        /// </summary>
+        public static T Deserialize<T>(string json)
+        {
+            return json.Deserialize<T>(null, false);
+        }
+
+        /// <summary>
         /// For Artifact this uses the dedicated JSON writer, and for any other type it uses the
         /// list-compatible settings. A null value leaves json null before Compress is called.
         /// </summary>

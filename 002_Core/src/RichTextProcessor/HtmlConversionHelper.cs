@@ -16,7 +16,6 @@ using System.Linq;
 using System.Text;
 
 
-using SRLV2;
 
 
 

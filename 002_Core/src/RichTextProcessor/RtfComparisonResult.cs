@@ -2,7 +2,6 @@ using Core.RichTextProcessor;
 
 using NLog;
 
-using SRLV2;
 
 using System.Collections.Generic;
 

@@ -1,7 +1,6 @@
 using System;
 using NLog;
 using RichTextManager;
-using SRLV2;
 
 namespace Core.Rtf
 {

@@ -306,7 +306,7 @@ namespace Core.Windows.Service
                         {
                             // Replaces the wrapped controller. A null result means the service no
                             // longer exists and counts as a successful delete.
-                            ServiceManagement.TryGetServiceController(_serviceController.ServiceName, ref _serviceController);
+                            ServiceManagement.TryGetServiceController(_serviceController.ServiceName, out _serviceController);
                             if (_serviceController == null)
                             {
                                 retVal = true;

@@ -98,7 +98,7 @@ namespace Core.Windows.Service
             string errorMessage = string.Empty;
             // The name is checked before any command runs, so an invalid name never reaches the
             // shell.
-            if (!serviceName.IsValidAsNewServiceName(out errorMessage, serverName))
+            if (!serviceName.IsValidAsNewServiceName(ref errorMessage, serverName))
             {
                 throw new ArgumentException(errorMessage);
             }
@@ -196,7 +196,7 @@ namespace Core.Windows.Service
 
             ServiceController controller = null;
             string errorMessage = string.Empty;
-            if (!serviceName.IsValidAsExistingServiceName(out errorMessage))
+            if (!serviceName.IsValidAsExistingServiceName(ref errorMessage))
             {
                 res = false;
             }
@@ -373,7 +373,7 @@ namespace Core.Windows.Service
 
             string serviceNameParameter = null;
             string errorMessage = string.Empty;
-            if (serviceName.IsValidAsExistingServiceName(out errorMessage, serverName))
+            if (serviceName.IsValidAsExistingServiceName(ref errorMessage, serverName))
             {
                 ProcessServicerNameToArg(serviceName, out serviceNameParameter);
                 string theCommand = string.Format(SC_START_COMMAND_FORMAT, serverNameParameter, serviceNameParameter);
@@ -392,7 +392,7 @@ namespace Core.Windows.Service
 
             string serviceNameParameter = null;
             string errorMessage = string.Empty;
-            if (serviceName.IsValidAsExistingServiceName(out errorMessage, serverName))
+            if (serviceName.IsValidAsExistingServiceName(ref errorMessage, serverName))
             {
                 ProcessServicerNameToArg(serviceName, out serviceNameParameter);
                 string theCommand = string.Format(SC_RESTART_COMMAND_FORMAT, serverNameParameter, serviceNameParameter);
@@ -412,7 +412,7 @@ namespace Core.Windows.Service
 
             string serviceNameParameter = null;
             string errorMessage = string.Empty;
-            if (serviceName.IsValidAsExistingServiceName(out errorMessage, serverName))
+            if (serviceName.IsValidAsExistingServiceName(ref errorMessage, serverName))
             {
                 ProcessServicerNameToArg(serviceName, out serviceNameParameter);
                 string theCommand = string.Format(SC_STOP_COMMAND_FORMAT, serverNameParameter, serviceNameParameter);
