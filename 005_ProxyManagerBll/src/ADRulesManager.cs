@@ -1,7 +1,7 @@
 namespace ProxyManager.Bll
 {
     using Cake.DomainReuser.BLL;
-    using Cake.Utilities;
+    using Core.Logging;
     using Core.NewtonsoftSerialization;
     using System;
     using System.Collections.ObjectModel;
@@ -78,7 +78,7 @@ namespace ProxyManager.Bll
             }
             catch (Exception ex)
             {
-                LogV15.GetInstance().WriteException(ex);
+                CoreLog.GetInstance().WriteException(ex);
                 msg = ex.Message;
                 return false;
             }

@@ -25,7 +25,7 @@ namespace ProxyManager.Bll
         /// <summary>
         /// These folder are used to store the proxy service load configurations
         /// </summary>
-        private static readonly string InstallRootFolder = Path.Combine( Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), Utils.AppNameUtils.GetCompanyNameFromAssembly(Assembly.GetExecutingAssembly()), "Proxy Services" );
+        private static readonly string InstallRootFolder = Path.Combine( Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), Core.Utils.AppNameUtils.GetCompanyNameFromAssembly(Assembly.GetExecutingAssembly()), "Proxy Services" );
 
         /// <summary>
         /// The installation folder template to check for missing dependency dlls in service root directory 
@@ -66,7 +66,7 @@ namespace ProxyManager.Bll
                 var folder = Path.Combine(serviceInstallFolder, ServiceExeName);
                 // Created disabled, so it cannot start until configured; the settings file copied
                 // from the template is then overwritten below.
-                var service = ServiceManagement.CreateService(serviceName, string.Format(FormatDeployService, folder), null, ServiceType.Win32OwnProcess, ServiceStartType.Disabled, ServiceStartErrorSeverity.Normal, PrivaraProxyManagerGroupKey, null, null, serviceDescription);
+                var service = ServiceManagement.CreateService(serviceName, string.Format(FormatDeployService, folder), null, Core.Windows.Service.ServiceType.Own, ServiceStartType.Disabled, ServiceStartErrorSeverity.Normal, PrivaraProxyManagerGroupKey, null, null, serviceDescription);
                 if (service == null)
                 {
                     errorMessage = "Service could not be created";
@@ -416,7 +416,7 @@ namespace ProxyManager.Bll
         {
             // Passes 1024 and 0 to QueryService, limited to own-process services in the proxy
             // group.
-            return ServiceManagement.QueryService(null, null, ServiceType.Win32OwnProcess, ServiceState.Stopped, 1024, 0, PrivaraProxyManagerGroupKey);
+            return ServiceManagement.QueryService(null, null, Core.Windows.Service.ServiceType.Own, ServiceState.All, 1024, 0, PrivaraProxyManagerGroupKey);
         }
 
         /// <summary>

@@ -1,4 +1,3 @@
-using Cake.Utilities;
 using Core;
 using Core.Logging;
 using Core.NewtonsoftSerialization;
@@ -27,10 +26,7 @@ namespace ProxyManager.Bll
         {
             if (!string.IsNullOrWhiteSpace(validationSystem))
             {
-                if (string.Compare(validationSystem, ValidationSystemConfigADValue, true) != 0)
-                {
-                    validationSystem = ValidationSystemConfigDefaultValue;
-                }
+                validationSystem = string.Compare(validationSystem, ValidationSystemConfigADValue, true) != 0 ? ValidationSystemConfigDefaultValue : ValidationSystemConfigADValue;
             }
             else
             {
@@ -54,7 +50,7 @@ namespace ProxyManager.Bll
             }
             catch (Exception exception)
             {
-                LogV15.GetInstance().WriteException(exception);
+                CoreLog.GetInstance().WriteException(exception);
                 msg = exception.Message;
             }
 

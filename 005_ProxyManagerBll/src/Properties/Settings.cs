@@ -1,7 +1,7 @@
 using System;
 using System.Configuration;
 
-using Cake.Engine;
+using Core;
 using Core.Logging;
 using Core.Extensions;
 
