@@ -127,11 +127,11 @@ public class AnyTextToRtfConverter : IDisposable
     }
 
     /// <summary>
-    /// Only the static server is disposed and cleared; the instance field keeps its reference.
+    /// Only the static reference is cleared; the shared server is not disposed, as the other
+    /// converters go on using it.
     /// </summary>
     public void Dispose()
     {
-        xmlDocumentServer?.Dispose();
         xmlDocumentServer = null;
     }
 }

@@ -65,11 +65,11 @@ namespace Core
             {
                 // The plain text can still be null when the conversion returns null, even though
                 // the method then returns true.
-                areValid = WordXMLToStringConverter.IsValidWordXML(wordXMLCandidateText);
+                areValid = RichTextManager.WordConverters.WordXMLToStringConverter.IsValidWordXML(wordXMLCandidateText);
 
                 if (areValid)
                 {
-                    plainText = WordXMLToStringConverter.Instance
+                    plainText = Singleton<RichTextManager.WordConverters.WordXMLToStringConverter>.Instance
                                                         .Convert(wordXMLCandidateText, null, null, null)?
                                                         .ToString();
                 }

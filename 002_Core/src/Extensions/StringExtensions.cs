@@ -358,7 +358,7 @@ namespace Core.Extensions
                 retVal = string.Compare(meString, otherString, ignoreCase) == 0;
                 if (retVal == false && normalize)
                 {
-                    if (NormalizeText(ref meString) || NormalizeText(ref otherString))
+                    if (NormalizeText(ref meString) | NormalizeText(ref otherString))
                     {
                         retVal = string.Compare(meString, otherString, ignoreCase) == 0;
                     }
@@ -519,7 +519,7 @@ namespace Core.Extensions
             if (!string.IsNullOrWhiteSpace(plainText))
             {
                 // This is a workaround to draw format
-                if (WordXMLToStringConverter.IsValidWordXML(plainText) == true)
+                if (RichTextManager.WordConverters.WordXMLToStringConverter.IsValidWordXML(plainText) == true)
                 {
                     convertedString = plainText;
                 }
@@ -559,7 +559,7 @@ namespace Core.Extensions
             // Each value is loaded as WordML when it parses as WordML and as plain text otherwise.
             // This lets a WordML value be compared against a plain-text value.
             DevExpress.XtraRichEdit.API.Native.Document targetDoc = xmlOldValueDocumentServer.Document;
-            if (WordXMLToStringConverter.IsValidWordXML(requirementWordXMLValue) == true)
+            if (RichTextManager.WordConverters.WordXMLToStringConverter.IsValidWordXML(requirementWordXMLValue) == true)
             {
                 targetDoc.WordMLText = requirementWordXMLValue;
             }
@@ -569,7 +569,7 @@ namespace Core.Extensions
             }
 
             DevExpress.XtraRichEdit.API.Native.Document sourceDoc = xmlNewValueDocumentServer.Document;
-            if (WordXMLToStringConverter.IsValidWordXML(sourceWordXMLValue) == true)
+            if (RichTextManager.WordConverters.WordXMLToStringConverter.IsValidWordXML(sourceWordXMLValue) == true)
             {
                 sourceDoc.WordMLText = sourceWordXMLValue;
             }

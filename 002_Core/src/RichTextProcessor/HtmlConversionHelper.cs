@@ -104,8 +104,6 @@ namespace Core.RichTextProcessor
 
             {
 
-                devExpressDocumentServer.Dispose();
-
                 devExpressDocumentServer = null;
 
             }

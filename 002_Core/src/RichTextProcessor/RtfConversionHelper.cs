@@ -88,7 +88,7 @@ namespace Core.RichTextProcessor
             // 1️⃣ Rimuovi dinamicamente tutti gli archivi OLE
             string result = Regex.Replace(
                 rtf,
-                @"\\objdata.*?}",
+                @"\\objdata.*?(?=})",
                 string.Empty,
                 RegexOptions.Singleline);
 
@@ -549,9 +549,6 @@ namespace Core.RichTextProcessor
 
                     // Non applicare Bold/Italic/Underline se non già presenti
                     // (evita di forzare modifiche strutturali)
-                    props.Bold = props.Bold ?? false;
-                    props.Italic = props.Italic ?? false;
-                    props.Underline = props.Underline ?? UnderlineType.None;
 
                     doc.EndUpdateCharacters(props);
                 }

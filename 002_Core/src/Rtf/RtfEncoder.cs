@@ -40,14 +40,14 @@ namespace Core.Rtf
 					if (ch == '\r' && i + 1 < s.Length && s[i + 1] == '\n') i++;
 					// A CR, an LF or a CRLF pair each produce exactly one token. A lone CR
 					// followed later by LF produces two.
-					sb.Append(convertNewlinesToPar ? "\\par" : "\\line");
+					sb.Append(convertNewlinesToPar ? "\\par " : "\\line ");
 					i++;
 					continue;
 				}
 
 				if (ch == '\t')
 				{
-					sb.Append(convertTabs ? "\\tab" : "\t");
+					sb.Append(convertTabs ? "\\tab " : "\t");
 					i++;
 					continue;
 				}
@@ -194,9 +194,9 @@ namespace Core.Rtf
 				if (ch == '}') { sb.Append("\\}"); continue; }
 				// Here CR maps to \par and LF is dropped, so CRLF, CR and LF-only input differ.
 				// LF-only text loses its line breaks entirely.
-				if (ch == '\r') { sb.Append("\\par"); continue; }
+				if (ch == '\r') { sb.Append("\\par "); continue; }
 				if (ch == '\n') { continue; }
-				if (ch == '\t') { sb.Append("\\tab"); continue; }
+				if (ch == '\t') { sb.Append("\\tab "); continue; }
 
 				if (ch <= 127)
 				{

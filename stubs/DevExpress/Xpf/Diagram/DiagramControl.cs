@@ -1,11 +1,11 @@
 // Stand-in for DevExpress.Xpf.Diagram.DiagramControl, written from the callers in this tree
-// (002_Core): a plain WPF control that only recognises a Visio package.
+// (002_Core): it only recognises a Visio package. Its one caller (ByteExtension) uses it as no
+// control, so it derives from no WPF type and loads under Mono too.
 using System.IO;
-using System.Windows.Controls;
 
 namespace DevExpress.Xpf.Diagram
 {
-    public class DiagramControl : Control
+    public class DiagramControl
     {
         /// <summary>Accepts a .vsdx package (a zip holding visio/document.xml) and throws for anything else.</summary>
         public void LoadDocument(Stream stream)
