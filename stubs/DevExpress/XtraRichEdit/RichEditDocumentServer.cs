@@ -15,10 +15,22 @@ namespace DevExpress.XtraRichEdit
         Rtf,
         Html,
         WordML,
-        OpenXml
+        OpenXml,
+        Mht,
+        Doc,
+        Dot,
+        Dotx,
+        Docm,
+        Dotm,
+        FlatOpc,
+        FlatOpcMacroEnabled,
+        FlatOpcTemplate,
+        FlatOpcMacroEnabledTemplate,
+        OpenDocument,
+        ePub
     }
 
-    public class RichEditDocumentServer : IDisposable
+    public partial class RichEditDocumentServer : IDisposable
     {
         public Document Document { get; private set; } = new Document();
 
@@ -72,9 +84,24 @@ namespace DevExpress.XtraRichEdit
             return LoadDocument(buffer.ToArray(), format);
         }
 
-        private bool LoadDocument(byte[] content, DocumentFormat format)
+        public bool LoadDocument(byte[] content, DocumentFormat format)
         {
             if (content == null || content.Length == 0)
+            {
+                return false;
+            }
+
+            // The other formats of 003_CoreGUI: a .docx sibling reads as .docx, MHT through its
+            // HTML; the binary formats the stand-in cannot read load nothing.
+            if (IsPackageFormat(format))
+            {
+                format = DocumentFormat.OpenXml;
+            }
+            else if (format == DocumentFormat.Mht)
+            {
+                return LoadMht(content);
+            }
+            else if (IsUnreadableFormat(format))
             {
                 return false;
             }

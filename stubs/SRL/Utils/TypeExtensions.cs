@@ -1,5 +1,6 @@
 // Stands in for SRL.Utils.TypeExtensions (third-party SRL library, not on any registry).
-// Written from this tree's callers: Core calls TryCastObjectToType<T>(object, ref T) statically
+// Written from this tree's callers: Core.GUI calls the generic CanCastObjectToType<T>() as an
+// extension (its converters); Core calls TryCastObjectToType<T>(object, ref T) statically
 // (ICloneableExtensions, SerializationExtensions) and CanCastObjectToType(obj, Type[, bool]) both
 // as an extension and statically (X509CertificateProvider, X509PRIVARACustomStore).
 // The out form of TryCastObjectToType lives in CastExtensions: ref and out overloads cannot share
@@ -39,6 +40,12 @@ namespace SRL.Utils
                 return acceptNull && (!type.IsValueType || Nullable.GetUnderlyingType(type) != null);
             }
             return type.IsInstanceOfType(obj);
+        }
+
+        /// <summary>True when obj is a T; null never is.</summary>
+        public static bool CanCastObjectToType<T>(this object obj)
+        {
+            return CanCastObjectToType(obj, typeof(T));
         }
     }
 }

@@ -226,7 +226,7 @@ namespace DevExpress.XtraRichEdit.API.Native
     /// The main document: the plain <see cref="SubDocument"/> plus the RTF, HTML and WordML forms
     /// of its content.
     /// </summary>
-    public class Document : SubDocument
+    public partial class Document : SubDocument
     {
         public string RtfText
         {
