@@ -205,9 +205,9 @@ namespace Core.GUI
                 // handle.
                 messageBoxWindow.Init(
                     message: message,
-                    commandActions: GetCommandActionsFromMessageBoxButton(messageBoxButton, defaultButton, cancelButton, buttonTexts),
-                    messageBoxImage: messageBoxImage,
-                    caption: caption);
+                    sortedCommandsToBuildButtons: GetCommandActionsFromMessageBoxButton(messageBoxButton, defaultButton, cancelButton, buttonTexts),
+                    image: messageBoxImage,
+                    title: caption);
 
                 // Apply the Owner
                 if (ownerWindow != null && ownerWindow.IsLoaded)
@@ -278,7 +278,7 @@ namespace Core.GUI
                     commandActions = new List<DelegateCommandWithNameAndIcon<MessageBoxWindow>>
                     {
                         new DelegateCommandWithNameAndIcon<MessageBoxWindow>(
-                            (arg) => { arg.Result = MessageBoxResult.OK; arg.DialogResult = true; }, GetButtonText(buttonTexts?.OK, Resources.OK), null, true, true),
+                            (arg) => { arg.Result = MessageBoxResult.OK; arg.DialogResult = true; }, GetButtonText(buttonTexts?.OK, Properties.Resources.OK), null, true, true),
                     };
 
                     break;
@@ -289,9 +289,9 @@ namespace Core.GUI
                     commandActions = new List<DelegateCommandWithNameAndIcon<MessageBoxWindow>>
                     {
                         new DelegateCommandWithNameAndIcon<MessageBoxWindow>(
-                            (arg) => { arg.Result = MessageBoxResult.OK; arg.DialogResult = true; }, GetButtonText(buttonTexts?.OK, Resources.OK), null, IsDefaultOrCancel(MessageBoxResult.OK, defaultButton), IsDefaultOrCancel(MessageBoxResult.OK, cancelButton)),
+                            (arg) => { arg.Result = MessageBoxResult.OK; arg.DialogResult = true; }, GetButtonText(buttonTexts?.OK, Properties.Resources.OK), null, IsDefaultOrCancel(MessageBoxResult.OK, defaultButton), IsDefaultOrCancel(MessageBoxResult.OK, cancelButton)),
                         new DelegateCommandWithNameAndIcon<MessageBoxWindow>(
-                            (arg) => { arg.Result = MessageBoxResult.Cancel; arg.DialogResult = true; }, GetButtonText(buttonTexts?.Cancel, Resources.CANCEL), null, IsDefaultOrCancel(MessageBoxResult.Cancel, defaultButton), IsDefaultOrCancel(MessageBoxResult.Cancel, cancelButton)),
+                            (arg) => { arg.Result = MessageBoxResult.Cancel; arg.DialogResult = true; }, GetButtonText(buttonTexts?.Cancel, Properties.Resources.CANCEL), null, IsDefaultOrCancel(MessageBoxResult.Cancel, defaultButton), IsDefaultOrCancel(MessageBoxResult.Cancel, cancelButton)),
                     };
 
                     break;
@@ -300,11 +300,11 @@ namespace Core.GUI
                     commandActions = new List<DelegateCommandWithNameAndIcon<MessageBoxWindow>>
                     {
                         new DelegateCommandWithNameAndIcon<MessageBoxWindow>(
-                            (arg) => { arg.Result = MessageBoxResult.Yes; arg.DialogResult = true; }, GetButtonText(buttonTexts?.Yes, Resources.YES), null, IsDefaultOrCancel(MessageBoxResult.Yes, defaultButton), IsDefaultOrCancel(MessageBoxResult.Yes, cancelButton)),
+                            (arg) => { arg.Result = MessageBoxResult.Yes; arg.DialogResult = true; }, GetButtonText(buttonTexts?.Yes, Properties.Resources.YES), null, IsDefaultOrCancel(MessageBoxResult.Yes, defaultButton), IsDefaultOrCancel(MessageBoxResult.Yes, cancelButton)),
                         new DelegateCommandWithNameAndIcon<MessageBoxWindow>(
-                            (arg) => { arg.Result = MessageBoxResult.No; arg.DialogResult = true; }, GetButtonText(buttonTexts?.No, Resources.NO), null, IsDefaultOrCancel(MessageBoxResult.No, defaultButton), IsDefaultOrCancel(MessageBoxResult.No, cancelButton)),
+                            (arg) => { arg.Result = MessageBoxResult.No; arg.DialogResult = true; }, GetButtonText(buttonTexts?.No, Properties.Resources.NO), null, IsDefaultOrCancel(MessageBoxResult.No, defaultButton), IsDefaultOrCancel(MessageBoxResult.No, cancelButton)),
                         new DelegateCommandWithNameAndIcon<MessageBoxWindow>(
-                            (arg) => { arg.Result = MessageBoxResult.Cancel; arg.DialogResult = true; }, GetButtonText(buttonTexts?.Cancel, Resources.CANCEL), null, IsDefaultOrCancel(MessageBoxResult.Cancel, defaultButton), IsDefaultOrCancel(MessageBoxResult.Cancel, cancelButton)),
+                            (arg) => { arg.Result = MessageBoxResult.Cancel; arg.DialogResult = true; }, GetButtonText(buttonTexts?.Cancel, Properties.Resources.CANCEL), null, IsDefaultOrCancel(MessageBoxResult.Cancel, defaultButton), IsDefaultOrCancel(MessageBoxResult.Cancel, cancelButton)),
                     };
 
                     break;
@@ -313,9 +313,9 @@ namespace Core.GUI
                     commandActions = new List<DelegateCommandWithNameAndIcon<MessageBoxWindow>>
                     {
                         new DelegateCommandWithNameAndIcon<MessageBoxWindow>(
-                            (arg) => { arg.Result = MessageBoxResult.Yes; arg.DialogResult = true; }, GetButtonText(buttonTexts?.Yes, Resources.YES), null, IsDefaultOrCancel(MessageBoxResult.Yes, defaultButton), IsDefaultOrCancel(MessageBoxResult.Yes, cancelButton)),
+                            (arg) => { arg.Result = MessageBoxResult.Yes; arg.DialogResult = true; }, GetButtonText(buttonTexts?.Yes, Properties.Resources.YES), null, IsDefaultOrCancel(MessageBoxResult.Yes, defaultButton), IsDefaultOrCancel(MessageBoxResult.Yes, cancelButton)),
                         new DelegateCommandWithNameAndIcon<MessageBoxWindow>(
-                            (arg) => { arg.Result = MessageBoxResult.No; arg.DialogResult = true; }, GetButtonText(buttonTexts?.No, Resources.NO), null, IsDefaultOrCancel(MessageBoxResult.No, defaultButton), IsDefaultOrCancel(MessageBoxResult.No, cancelButton)),
+                            (arg) => { arg.Result = MessageBoxResult.No; arg.DialogResult = true; }, GetButtonText(buttonTexts?.No, Properties.Resources.NO), null, IsDefaultOrCancel(MessageBoxResult.No, defaultButton), IsDefaultOrCancel(MessageBoxResult.No, cancelButton)),
                     };
 
                     break;

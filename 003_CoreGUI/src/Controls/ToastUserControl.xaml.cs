@@ -31,7 +31,7 @@ namespace Core.GUI.Controls
         /// </summary>
         public static readonly DependencyProperty TextProperty = DependencyProperty.Register(nameof(Text), typeof(string), typeof(ToastUserControl), new PropertyMetadata("Sample Toast Text"));
         public static readonly DependencyProperty DurationProperty = DependencyProperty.Register(nameof(Duration), typeof(TimeSpan), typeof(ToastUserControl), new PropertyMetadata(TimeSpan.FromSeconds(DefaultDurationInSecs)));
-        public static readonly DependencyProperty ToastIconProperty = DependencyProperty.Register(nameof(ToastIcon), typeof(ToastIconKind), typeof(ToastUserControl), new PropertyMetadata(ToastIconKind.Information));
+        public static readonly DependencyProperty ToastIconProperty = DependencyProperty.Register(nameof(ToastIcon), typeof(ToastIconKind), typeof(ToastUserControl), new PropertyMetadata(ToastIconKind.Info));
         #endregion
 
         #region Properties
@@ -79,7 +79,7 @@ namespace Core.GUI.Controls
                     iconImage.Visibility = Visibility.Visible;
                     this.iconImage.Source = RdImageSource.GetImageSource("Actions/Warning");
                     break;
-                case ToastIconKind.Information:
+                case ToastIconKind.Info:
                 default:
                     iconImage.Visibility = Visibility.Visible;
                     this.iconImage.Source = RdImageSource.GetImageSource("General/Information");
@@ -132,7 +132,7 @@ namespace Core.GUI.Controls
 
         public void ShowToast(string msg)
         {
-            ShowToast(msg, ToastIconKind.Information, DefaultDurationInSecs);
+            ShowToast(msg, ToastIconKind.Info, DefaultDurationInSecs);
         }
 
         /// <summary>

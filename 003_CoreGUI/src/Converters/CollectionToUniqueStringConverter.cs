@@ -13,7 +13,7 @@ namespace Core.GUI.Converters
     /// </summary>
     public class CollectionToUniqueStringConverter : IValueConverter
     {
-        public static readonly CollectionToUniqueStringConverter Instance = SRL.Common.Singleton<CollectionToUniqueStringConverter>.Instance;
+        public static readonly CollectionToUniqueStringConverter Instance = Singleton<CollectionToUniqueStringConverter>.Instance;
 
         private const string SemiColom_Format = "{0};";
         private const string Separator = ";";

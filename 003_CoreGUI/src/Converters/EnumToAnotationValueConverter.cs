@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Windows.Data;
 using DevExpress.Mvvm.DataAnnotations;
 using Core.GUI.Icons;
-using SRL.Common;
 
 namespace Core.GUI.Converters
 {

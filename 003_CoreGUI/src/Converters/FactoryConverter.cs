@@ -26,8 +26,8 @@ namespace Core.GUI.Converters
         {
             return new Dictionary<Type, HashSet<Tuple<Type, String>>>()
             {
-                { typeof(DateTime), new HashSet<Tuple<Type, String>>(){ new Tuple<Type, String>(typeof(DateTimeToPlainTextConverter), Resources.LongFormatDateLabel),
-                        new Tuple<Type, String>(typeof(ShortDateTimeToPlainTextConverter), Resources.ShortFormatDate)
+                { typeof(DateTime), new HashSet<Tuple<Type, String>>(){ new Tuple<Type, String>(typeof(DateTimeToPlainTextConverter), Properties.Resources.LongFormatDateLabel),
+                        new Tuple<Type, String>(typeof(ShortDateTimeToPlainTextConverter), Properties.Resources.ShortFormatDate)
                     }
                 }
             };

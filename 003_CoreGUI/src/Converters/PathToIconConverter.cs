@@ -24,14 +24,14 @@ namespace Core.GUI.Converters
                 {
                     ImageSourceModifier modifier;
                     // An ImageSourceModifier can be passed as the binding parameter. Anything else
-                    // means None.
+                    // means Normal.
                     if (parameter != null && parameter is ImageSourceModifier)
                     {
                         modifier = (ImageSourceModifier)parameter;
                     }
                     else
                     {
-                        modifier = ImageSourceModifier.None;
+                        modifier = ImageSourceModifier.Normal;
                     }
                     imageSource = GetImageSourceFromPath(path, modifier);
                 }

@@ -33,7 +33,7 @@ namespace Core.GUI.Converters
             {
                 // A non-boolean or null result from the single-value converter counts as not equal
                 // and stops the loop.
-                _returnValue = (EqualsToBooleanConverter.Instance.Convert(v, typeof(bool), _firstParam, culture) as bool?).GetValueOrDefault(false);
+                _returnValue = (Singleton<Core.GUIs.MVVM.Converters.RadioButtonCheckedConverter>.Instance.Convert(v, typeof(bool), _firstParam, culture) as bool?).GetValueOrDefault(false);
                 if (!_returnValue) { break; }
             }
 

@@ -28,7 +28,7 @@ namespace Core.GUI.CustomUserControls
         /// <summary>
         /// Bindings to Icon are two-way unless a mode is given.
         /// </summary>
-        public static DependencyProperty IconProperty { get; } = DependencyProperty.Register(nameof(Icon), typeof(ImageSource), typeof(PrivaraMaterialButtonUserControl), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnButtonImageChanged));
+        public static readonly DependencyProperty IconProperty = DependencyProperty.Register(nameof(Icon), typeof(ImageSource), typeof(PrivaraMaterialButtonUserControl), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnButtonImageChanged));
 
         private static void OnButtonImageChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {

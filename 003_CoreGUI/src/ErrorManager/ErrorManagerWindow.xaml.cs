@@ -54,7 +54,7 @@ namespace Core.GUI.ErrorManager
 
         private void CopyFunction()
         {
-            Clipboard.SetText(this.errorManagerUserControl.CurrentErrorMessage);
+            System.Windows.Clipboard.SetText(this.errorManagerUserControl.CurrentErrorMessage);
         }
 
         private void StopFunction()

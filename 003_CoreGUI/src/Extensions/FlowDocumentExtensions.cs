@@ -324,7 +324,7 @@ namespace Core.GUI.Extensions
     /// The parsed root may be a Block or an Inline; either is wrapped in a FlowDocument. Any other
     /// root is returned without styling. A parse failure returns null.
     /// </summary>
-    public static object CreateFlowDocumentFromRtfText(string htmlText, int? maxNumberOfParagraphsToShow, double? forcedFontSize)
+    public static object CreateFlowDocumentFromRtfText(this string htmlText, int? maxNumberOfParagraphsToShow, double? forcedFontSize)
     {
       object docXaml = null;
       var xaml = RtfToXamlConverter.RtfToXaml(htmlText);

@@ -9,7 +9,7 @@ namespace Core.GUI.Extensions
     /// Reads WPF's non-public handler store through reflection, so it depends on WPF internal
     /// member names. An element that never had handlers has no store, and nothing is done.
     /// </summary>
-    public static void RemoveRoutedEventHandlers(UIElement element, RoutedEvent routedEvent)
+    public static void RemoveRoutedEventHandlers(this UIElement element, RoutedEvent routedEvent)
     {
       // Get the EventHandlersStore instance which holds event handlers for the specified element.
       // The EventHandlersStore class is declared as internal.

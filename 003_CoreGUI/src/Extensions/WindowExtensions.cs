@@ -65,13 +65,13 @@ namespace Core.GUI.Extensions
       {
         switch (error.Severity)
         {
-          case SeverityType.Information:
+          case SeverityType.Info:
             icon = MessageBoxImage.Information;
             break;
           case SeverityType.Warning:
             icon = MessageBoxImage.Warning;
             break;
-          case SeverityType.Critical:
+          case SeverityType.Error:
             icon = MessageBoxImage.Error;
             break;
           default:
@@ -79,7 +79,7 @@ namespace Core.GUI.Extensions
         }
       }
 
-      return MessageBox.Show(message, title, MessageBoxButton.OK, icon);
+      return System.Windows.MessageBox.Show(message, title, MessageBoxButton.OK, icon);
     }
   }
 }

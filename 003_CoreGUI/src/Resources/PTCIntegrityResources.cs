@@ -13,7 +13,7 @@ namespace Core.GUI.Resources
         /// Worked out again on every read, so it always shows the version that ConcatVersion gives
         /// at that moment.
         /// </summary>
-        public static string AppName => AppNameConstant.ConcatVersion();
+        public static string AppName => Core.Utils.AppNameUtils.ConcatVersion(AppNameConstant);
         /// <summary>
         /// The text comes from the localized resources, so it follows the current UI culture.
         /// </summary>

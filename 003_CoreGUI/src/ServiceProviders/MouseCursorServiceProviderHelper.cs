@@ -34,7 +34,7 @@ namespace Core.GUI.ServiceProviders
 
         public void SetCursor(MouseCursorType cursorType)
         {
-            Cursor cursor = null;
+            System.Windows.Input.Cursor cursor = null;
             switch (cursorType)
             {
                 case MouseCursorType.AppWait:
@@ -61,7 +61,7 @@ namespace Core.GUI.ServiceProviders
             SetCursor(cursor);
         }
 
-        private void SetCursor(Cursor cursor)
+        private void SetCursor(System.Windows.Input.Cursor cursor)
         {
             if (_element != null)
             {

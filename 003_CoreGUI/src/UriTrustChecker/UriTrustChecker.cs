@@ -86,7 +86,7 @@ namespace Core.GUI.UriTrustChecker
                             message: string.Format(Properties.Resources.Remember_Trust_Uri_ForFutureSessions_Question_Format, uri.DnsSafeHost),
                             caption: AppNameUtils.CurrentExeTitle,
                             MessageBoxButton.YesNo,
-                            icon: MessageBoxImage.Question,
+                            messageBoxImage: MessageBoxImage.Question,
                             defaultResult: MessageBoxResult.No);
                         if (result == MessageBoxResult.Yes)
                         {

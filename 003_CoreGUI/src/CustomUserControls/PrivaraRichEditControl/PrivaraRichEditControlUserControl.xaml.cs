@@ -3,10 +3,8 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using DevExpress.Mvvm.Native;
 using DevExpress.Office.Utils;
 
-using DevExpress.Printing.Native;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.API.Native;
 

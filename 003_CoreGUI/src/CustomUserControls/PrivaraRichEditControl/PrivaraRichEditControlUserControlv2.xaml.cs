@@ -1,7 +1,6 @@
 using DevExpress.Xpf.Ribbon;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.API.Native;
-using DevExpress.XtraRichEdit.Export.Rtf;
 using DevExpress.Xpf.Office.UI;
 using System;
 using System.IO;

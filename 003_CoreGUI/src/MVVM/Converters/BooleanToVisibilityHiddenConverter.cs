@@ -1,4 +1,3 @@
-using Core.Core.Patterns;
 using System;
 using System.Globalization;
 using System.Windows;

@@ -1,4 +1,3 @@
-using Core.Core.Patterns;
 using Core.GUI.Resources.Common;
 using SRL.ResourceShape;
 using System;

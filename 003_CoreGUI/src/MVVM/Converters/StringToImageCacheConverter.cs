@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Windows.Data;
-using Core.Core.Patterns;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Linq;
