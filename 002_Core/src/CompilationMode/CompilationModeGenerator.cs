@@ -15,7 +15,7 @@ namespace Core.CompilationMode
 		/// </summary>
 		internal const string _pathForKM = @"{0}{1}\\{2}";
 		internal const string _pathForVV = @"{0}{1}\\{2}";
-		internal const string _pathForEngineeringStudio = @"{0}{1}{2}";
+		internal const string _pathForEngineeringStudio = @"{0}{1}\\{2}";
 
 		private const string KMType_String = "KMType";
 		private const string VVType_String = "VVType";

@@ -83,6 +83,9 @@ namespace Core.Logging {
         /// </summary>
         protected CoreLog() {
             myLog = null;
+            // Set before the title is read: a failure while reading the edition files logs through
+            // GetInstance, which then gets this unfinished instance instead of building another.
+            myInstance = this;
             
             try
             {
@@ -538,7 +541,7 @@ namespace Core.Logging {
                     }
 
                     //if file size too big
-                    if (fiFileInfo.Length + entry.Length >= myInstance.myLog.DefaultFileLogWriter.MaxFileSize)
+                    if (fiFileInfo.Exists && fiFileInfo.Length + entry.Length >= myInstance.myLog.DefaultFileLogWriter.MaxFileSize)
                     {
                         long i = 1;
                         if (File.Exists(Path.Combine(Path.GetDirectoryName(myInstance.GetLogPath()), string.Format(LogfileName, baseLogFileName, i))))
