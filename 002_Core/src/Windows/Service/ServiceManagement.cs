@@ -41,7 +41,7 @@ namespace Core.Windows.Service
         private const string SC_BINPATH_FORMAT = "binpath= {0}";
         private const string SC_GROUP_FORMAT = "group= {0}";
         private const string SC_TAG_FORMAT = "tag= {0}";
-        private const string SC_DEPENDENCIES_FORMAT = "depen= {0}";
+        private const string SC_DEPENDENCIES_FORMAT = "depend= {0}";
         private const string SC_OBJ_FORMAT = "obj= {0}";
         private const string SC_DISPLAYNAME_FORMAT = "displayname= {0}";
         private const string SC_PASSWORD_FORMAT = "password= {0}";
@@ -78,7 +78,7 @@ namespace Core.Windows.Service
         /// Builds and runs "sc [server] create &lt;name&gt; &lt;options&gt;", then looks the new
         /// service up. Returns null when the command fails or the lookup fails. Throws
         /// ArgumentException when the name is rejected as a new service name or binPath is blank.
-        /// Arguments are appended in a fixed order: name, binpath, type, error, group,
+        /// Arguments are appended in a fixed order: name, binpath, type, start, error, group,
         /// dependencies, obj, displayname, password. Optional parts whose builder returns an empty
         /// string are left out.
         /// </summary>
@@ -115,6 +115,13 @@ namespace Core.Windows.Service
             arg = null;
 
             ProcessServiceTypeToArg(serviceType, out arg);
+            if (!string.IsNullOrWhiteSpace(arg))
+            {
+                args.Add(arg);
+                arg = null;
+            }
+
+            ProcessStartTypeToArg(startType, out arg);
             if (!string.IsNullOrWhiteSpace(arg))
             {
                 args.Add(arg);
@@ -460,8 +467,13 @@ namespace Core.Windows.Service
             arg = String.Empty;
             if (dependencies != null && dependencies.Count() > 0)
             {
-                arg = QuoteArgument(string.Join("/", dependencies.Where(s => !string.IsNullOrWhiteSpace(s)).Select(s => s.Trim())));
+                arg = string.Format(SC_DEPENDENCIES_FORMAT, QuoteArgument(string.Join("/", dependencies.Where(s => !string.IsNullOrWhiteSpace(s)).Select(s => s.Trim()))));
             }
+        }
+
+        private static void ProcessStartTypeToArg(ServiceStartType startType, out string arg)
+        {
+            arg = string.Format(SC_START_FORMAT, startType.ToString().ToLowerInvariant());
         }
 
         /// <summary>
