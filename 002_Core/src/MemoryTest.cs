@@ -34,8 +34,8 @@ namespace Core
 
                     // Signature (4 bytes) plus Machine, NumberOfSections, TimeDateStamp,
                     // PointerToSymbolTable and NumberOfSymbols (16 bytes) brings the offset to 20.
-                    // Adding 24 skips SizeOfOptionalHeader as well.
-                    fs.Seek(peHeaderOffset + 24, SeekOrigin.Begin);
+                    // Adding 22 skips SizeOfOptionalHeader as well.
+                    fs.Seek(peHeaderOffset + 22, SeekOrigin.Begin);
                     ushort characteristics = br.ReadUInt16();
 
                     // 0x20 is IMAGE_FILE_LARGE_ADDRESS_AWARE in the COFF Characteristics field.

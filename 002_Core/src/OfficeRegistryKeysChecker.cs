@@ -322,7 +322,7 @@ namespace Core
                         if(subKey != null)
                         {
                             subKey.SetValue("AllowSubfolders", 1, RegistryValueKind.DWord);
-                            subKey.SetValue("Description", count, RegistryValueKind.ExpandString);
+                            subKey.SetValue("Description", count.ToString(), RegistryValueKind.ExpandString);
                             subKey.SetValue("Path", path, RegistryValueKind.ExpandString);
                             subKey.Close();
                         }
@@ -378,9 +378,8 @@ namespace Core
                         // This is the registry sub key storing the path
                         if (!String.IsNullOrWhiteSpace(sPath) && string.Compare(sPath,path) == 0)
                         {
-                            // Key.Name is the full path. GetFileNameWithoutExtension keeps its
-                            // last segment, "Location3" for example.
-                            keyname = System.IO.Path.GetFileNameWithoutExtension(ehKey.Name);
+                            // The subkey's own name, "Location3" for example.
+                            keyname = subKeyName;
                             ehKey.Close();
                             break;
                         }
@@ -453,9 +452,7 @@ namespace Core
                                 {
                                     if (redirectedSubKey != null)
                                     {
-                                        // A missing value comes back as an empty string here, not
-                                        // null.
-                                        registryValue = Convert.ToString(redirectedSubKey.GetValue(valueName));
+                                        registryValue = redirectedSubKey.GetValue(valueName);
                                     }
                                 }
                             }

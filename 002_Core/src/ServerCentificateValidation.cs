@@ -65,6 +65,7 @@ namespace Core
                         };
 
                         FileSystemWatcher.Changed += TrustedCertificateUrisFile_Changed;
+                        FileSystemWatcher.Created += TrustedCertificateUrisFile_Changed;
                         FileSystemWatcher.Deleted += TrustedCertificateUrisFile_Changed;
                         FileSystemWatcher.Renamed += TrustedCertificateUrisFile_OnRenamed;
                         FileSystemWatcher.Error += TrustedCertificateUrisFile_OnError;
@@ -82,6 +83,7 @@ namespace Core
                     if (FileSystemWatcher != null)
                     {
                         FileSystemWatcher.Changed -= TrustedCertificateUrisFile_Changed;
+                        FileSystemWatcher.Created -= TrustedCertificateUrisFile_Changed;
                         FileSystemWatcher.Deleted -= TrustedCertificateUrisFile_Changed;
                         FileSystemWatcher.Renamed -= TrustedCertificateUrisFile_OnRenamed;
                         FileSystemWatcher.Error -= TrustedCertificateUrisFile_OnError;
@@ -152,6 +154,7 @@ namespace Core
             {
                 try
                 {
+                    System.IO.Directory.CreateDirectory(ServerCentificateValidation.TrustedCertificateUrisFolder);
                     System.IO.File.WriteAllText(ServerCentificateValidation.TrustedCertificateUrisFullPath, string.Empty);
                 }
                 catch (Exception)

@@ -12,6 +12,7 @@ namespace Core.Tests
     /// kept in a temporary folder. Mono's ServiceController cannot look a service up, so the
     /// lookups after a command (TryGetService) find nothing here.
     /// </summary>
+    [Collection("Machine state")]
     public class ServiceManagementTests : IDisposable
     {
         private readonly string _oldPath = Environment.GetEnvironmentVariable("PATH");

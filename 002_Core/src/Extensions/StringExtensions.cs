@@ -280,9 +280,7 @@ namespace Core.Extensions
             }
             else
             {
-                // machineName is used only in the error text; the query itself receives no machine
-                // name.
-                var services = ServiceManagement.QueryService(serviceName, null, ServiceType.Own, ServiceState.All, 1024, 0);
+                var services = ServiceManagement.QueryService(serviceName, machineName, ServiceType.Own, ServiceState.All, 1024, 0);
                 if (services != null && services.Count() > 0)
                 {
                     errorMessage = string.Format(Resources.WindowsServiceNameInUse, string.IsNullOrWhiteSpace(machineName) ? Environment.MachineName : machineName, serviceName);
@@ -308,7 +306,7 @@ namespace Core.Extensions
             else
             {
                 serviceName = serviceName.Trim();
-                var services = ServiceManagement.QueryService(serviceName, null, ServiceType.Own, ServiceState.All, 1024, 0);
+                var services = ServiceManagement.QueryService(serviceName, machineName, ServiceType.Own, ServiceState.All, 1024, 0);
                 // A null result from the query is treated as an existing service, so the method
                 // returns true.
                 if (services != null && services.Count() == 0)

@@ -128,12 +128,10 @@ namespace Core.Security.X509
       _certificate = certificate;
     }
 
-    public bool Exists(string erroMessage = null)
+    public bool Exists(ref string erroMessage)
     {
       try
       {
-        // The error message is written back only into the local parameter, so callers never see
-        // it.
         return X509PRIVARACustomStore.ExistsX509Store(StoreName, StoreLocation, ref erroMessage);
       }
       catch (Exception ex)

@@ -519,8 +519,6 @@ namespace Core.Security.X509
                     && this._certificateStoreLocation.HasValue)
                 {
                     store = new X509Store(this._certificateStoreName, this._certificateStoreLocation.Value);
-                    // Open failing leaves store assigned, so the method still returns true for a
-                    // store that is not open.
                     if ((store != null) && flags.HasValue)
                     {
                         store.Open(flags.Value);
@@ -531,9 +529,10 @@ namespace Core.Security.X509
             {
                 CoreLog.GetInstance().WriteException(ex);
                 errorMessage = ex.Message;
+                store = null;
             }
 
-            // True means only that an X509Store object exists, not that it was opened.
+            // True when the store object was made and, if flags were given, opened.
             return (store != null);
         }
 
@@ -573,8 +572,7 @@ namespace Core.Security.X509
                 fge = new X509PRIVARACustomStore(storeName, storeLocation);
                 fge.CreateX509Store(out store, ref errorMessage, flags);
 
-                // A failure in Open is logged inside CreateX509Store and still counts as success
-                // here.
+                // A failure in Open is logged inside CreateX509Store and leaves store null.
                 result = (store != null);
             }
             catch (Exception ex)

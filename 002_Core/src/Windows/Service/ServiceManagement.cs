@@ -203,7 +203,7 @@ namespace Core.Windows.Service
 
             ServiceController controller = null;
             string errorMessage = string.Empty;
-            if (!serviceName.IsValidAsExistingServiceName(ref errorMessage))
+            if (!serviceName.IsValidAsExistingServiceName(ref errorMessage, serverName))
             {
                 res = false;
             }
