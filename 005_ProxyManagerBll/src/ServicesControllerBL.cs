@@ -66,7 +66,7 @@ namespace ProxyManager.Bll
                 var folder = Path.Combine(serviceInstallFolder, ServiceExeName);
                 // Created disabled, so it cannot start until configured; the settings file copied
                 // from the template is then overwritten below.
-                var service = ServiceManagement.CreateService(serviceName, string.Format(FormatDeployService, folder), null, Core.Windows.Service.ServiceType.Own, ServiceStartType.Disabled, ServiceStartErrorSeverity.Normal, PrivaraProxyManagerGroupKey, null, null, serviceDescription);
+                var service = ServiceManagement.CreateService(serviceName, string.Format(FormatDeployService, folder), null, Core.Windows.Service.ServiceType.Own, ServiceStartType.Disabled, ServiceStartErrorSeverity.Normal, PrivaraProxyManagerGroupKey, null, null, description: serviceDescription);
                 if (service == null)
                 {
                     errorMessage = "Service could not be created";

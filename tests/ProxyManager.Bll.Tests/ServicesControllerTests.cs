@@ -54,7 +54,7 @@ namespace ProxyManager.Bll.Tests
         }
 
         [Fact]
-        public void CreateProxyService_CopiesTheTemplate_AndRegistersADisabledServiceInTheGroup()
+        public void CreateProxyService_CopiesTheTemplate_AndRegistersADisabledDescribedServiceInTheGroup()
         {
             string errorMessage = null;
             ServicesControllerBL.CreateProxyService(ServiceName, "Privara test proxy", new ProxySettings(), ref errorMessage);
@@ -66,6 +66,7 @@ namespace ProxyManager.Bll.Tests
             Assert.Contains("type=own", registered);
             Assert.Contains("start=disabled", registered);
             Assert.Contains("group=PrivaraProxyManagerGroup", registered);
+            Assert.Contains("description=Privara test proxy", registered);
         }
 
         [Theory]

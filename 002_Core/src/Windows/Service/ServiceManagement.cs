@@ -51,6 +51,7 @@ namespace Core.Windows.Service
         /// neither.
         /// </summary>
         private const string SC_CREATE_FORMAT = "sc{0} create {1}";
+        private const string SC_DESCRIPTION_FORMAT = "sc{0} description{1} {2}";
         #endregion
 
         #region Private constants for building command lines: sc query, sc delete
@@ -80,13 +81,13 @@ namespace Core.Windows.Service
         /// ArgumentException when the name is rejected as a new service name or binPath is blank.
         /// Arguments are appended in a fixed order: name, binpath, type, start, error, group,
         /// dependencies, obj, displayname, password. Optional parts whose builder returns an empty
-        /// string are left out.
+        /// string are left out. A description is set with "sc description" once the service exists.
         /// </summary>
         public static Service CreateService(string serviceName, string binPath, string serverName = null,
             ServiceType serviceType = ServiceType.Own, ServiceStartType startType = ServiceStartType.Demand,  
             ServiceStartErrorSeverity startupErrorSeverity = ServiceStartErrorSeverity.Normal,
             string group = null, IEnumerable<string> dependencies = null, string obj = null, 
-            string displayname = null, string objPassword = null)
+            string displayname = null, string objPassword = null, string description = null)
         {
             Service newService = null;
             string serverNameParameter = null;
@@ -182,6 +183,10 @@ namespace Core.Windows.Service
             // check repeats that and also guards against output being null.
             if (CommandLine.CommandLine.ExecuteCommand(theCommand, out output, true) && output.ExitCode == (int)Win32ErrorHandle.ERROR_SUCCESS)
             {
+                if (!string.IsNullOrWhiteSpace(description))
+                {
+                    CommandLine.CommandLine.ExecuteCommand(string.Format(SC_DESCRIPTION_FORMAT, serverNameParameter, args[0], QuoteArgument(description.Trim())), out output, true);
+                }
                 TryGetService(serviceName, out newService, serverName);
             }
             return newService;
