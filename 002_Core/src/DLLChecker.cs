@@ -72,7 +72,7 @@ namespace Core
 				if (_ExcludedAssembliesButNeeded == null)
 				{
 					// Each entry is matched as a case-insensitive substring of the file name
-					// without its extension. A short entry such as "lk" matches every name that
+					// with its extension. A short entry such as "lk" matches every name that
 					// contains those letters.
 					_ExcludedAssembliesButNeeded = new List<string>
 					{
@@ -460,7 +460,7 @@ namespace Core
 			{
 				// True when any entry appears in the file name. Such files are added without being
 				// loaded.
-				var isExcludedButNeeded = ExcludedAssembliesButNeeded?.Where(item => Path.GetFileNameWithoutExtension(path).ToLowerInvariant().Contains(item.ToLowerInvariant())).Count() > 0;
+				var isExcludedButNeeded = ExcludedAssembliesButNeeded?.Where(item => Path.GetFileName(path).ToLowerInvariant().Contains(item.ToLowerInvariant())).Count() > 0;
 			
 				if (isExcludedButNeeded == false)
 				{

@@ -216,10 +216,9 @@ namespace Core.CheckProjectConfiguration
                             files.AddRange(temp);
                         }
                     });
-                    // The group key is the third backslash-separated segment of the full path, so
-                    // a root such as C:\Src yields the first folder under it; e.g. C:\Src\Gui\a.cs
-                    // groups under "Gui". A file with fewer than three segments would throw here.
-                    Dictionary<string, List<string>> directories = files.GroupBy(file => file.Split('\\')[2]).ToDictionary(g => g.Key, g => g.ToList());
+                    // The group key is the first folder under rootDirectory; e.g. with root C:\Src,
+                    // C:\Src\Gui\a.cs groups under "Gui".
+                    Dictionary<string, List<string>> directories = files.GroupBy(file => file.Substring(rootDirectory.Length).Split(new[] { '\\', '/' }, StringSplitOptions.RemoveEmptyEntries)[0]).ToDictionary(g => g.Key, g => g.ToList());
                     // The ticket file is recreated on every run; the header row goes first and
                     // each folder's issue row is appended afterwards.
                     if (File.Exists(fileName))
@@ -235,10 +234,9 @@ namespace Core.CheckProjectConfiguration
                         List<string> comments = new List<string>();
                         Parallel.ForEach(directory.Value, _file =>
                         {
-                            // Only files whose path contains one of the excludeFiles entries are
-                            // scanned; a file matching none of them is skipped, and an empty
-                            // excludeFiles list scans nothing.
-                            if (excludeFiles.Any(file => _file.Contains(file)))
+                            // Files whose path contains one of the excludeFiles entries are
+                            // skipped.
+                            if (!excludeFiles.Any(file => _file.Contains(file)))
                             {
                                 string[] lines = File.ReadAllLines(_file);
                                 int index = 0;
@@ -804,7 +802,7 @@ namespace Core.CheckProjectConfiguration
                 List<string> allFiles = new List<string>();
                 try
                 {
-                    string[] files = Directory.GetFiles(rootDirectory, "KeyDataValues.cs", SearchOption.AllDirectories);
+                    string[] files = Directory.GetFiles(rootDirectory, "KeyDataValues26*.cs", SearchOption.AllDirectories);
                     if (files != null &&
                         files.Length > 0)
                     {
@@ -814,7 +812,7 @@ namespace Core.CheckProjectConfiguration
                                 allFiles.Add(file);
                         }
                     }
-                    files = Directory.GetFiles(rootDirectory, "KeyDataValues.vb", SearchOption.AllDirectories);
+                    files = Directory.GetFiles(rootDirectory, "KeyDataValues26*.vb", SearchOption.AllDirectories);
                     if (files != null &&
                         files.Length > 0)
                     {

@@ -65,7 +65,7 @@ namespace Core.FileSystemUtils
                 //no files with this extension found in this current folder, try going upwards
                 if (string.IsNullOrWhiteSpace(filePath))
                 {
-                    if (currentUpwardLevel <= maxLookupUpwardsLevels)
+                    if (currentUpwardLevel < maxLookupUpwardsLevels)
                     {
                         DirectoryInfo parent = Directory.GetParent(initialPath);
 

@@ -66,7 +66,8 @@ namespace Core.ReflectionUtils
 
 
                 // Folder passed, try to use export executable name first, it will most probably used
-                assemblyName = Path.GetFileNameWithoutExtension(onlyNameWithoutExtension);
+                // Only a .dll or .exe extension is dropped, so a dotted name such as "Core.GUI" stays whole.
+                assemblyName = Regex.IsMatch(onlyNameWithoutExtension, @"\.(dll|exe)$", RegexOptions.IgnoreCase) ? Path.GetFileNameWithoutExtension(onlyNameWithoutExtension) : Path.GetFileName(onlyNameWithoutExtension);
 
                 if (AppDomain.CurrentDomain != null)
                 {
@@ -1167,11 +1168,9 @@ namespace Core.ReflectionUtils
             {
                 if (expectedReturnType.IsInterface)
                 {
-                    // Starts as true when a type was found; if that type implements no interfaces
-                    // at all the check below is skipped, so result stays true even though the
-                    // expected interface is missing.
-                    result = typeFound != null;
-                    if (result)
+                    // The interface itself, or a type implementing it, is accepted.
+                    result = typeFound == expectedReturnType;
+                    if (!result && typeFound != null)
                     {
                         Type[] allInterfaces = typeFound.GetInterfaces();
                         if (allInterfaces != null && allInterfaces.Length > 0)
@@ -1239,11 +1238,10 @@ namespace Core.ReflectionUtils
                 if (result)
                 {
                     // A generic parameter with no class constraint reports System.Object as its
-                    // BaseType, so any class type passes here; IsSubclassOf is false when
-                    // providedType is object itself.
+                    // BaseType, so any type passes here.
                     if (expectedType.BaseType != null)
                     {
-                        result = providedType.IsSubclassOf(expectedType.BaseType);
+                        result = expectedType.BaseType.IsAssignableFrom(providedType);
                     }
                     // For special constraint 
                     if (result)

@@ -59,9 +59,8 @@ namespace Core.Testing
 
           if (types != null && types.Count() > 0)
           {
-            // The out parameter is replaced with a new builder, so anything the filter logged is
-            // lost.
-            result = ValidateTypes(types, validationFunction, out logger);
+            result = ValidateTypes(types, validationFunction, out StringBuilder typesLogger);
+            logger.Append(typesLogger);
           }
         }
       }
@@ -93,7 +92,8 @@ namespace Core.Testing
 
           if (types != null && types.Count() > 0)
           {
-            result = ValidateTypes(types, typeValidationFunction, out logger);
+            result = ValidateTypes(types, typeValidationFunction, out StringBuilder typesLogger);
+            logger.Append(typesLogger);
           }
         }
       }
@@ -131,9 +131,8 @@ namespace Core.Testing
         {
           foreach (string file in assemblyFiles)
           {
-            // Each call replaces logger, so only the last assembly's messages are returned, while
-            // the result is combined across all files.
-            result &= ValidateAssemblyByPath(file, typeValidationFunction, out logger, assemblyFilteringFunction, includeNonPublicTypes);
+            result &= ValidateAssemblyByPath(file, typeValidationFunction, out StringBuilder fileLogger, assemblyFilteringFunction, includeNonPublicTypes);
+            logger.Append(fileLogger);
           }
         }
       }
