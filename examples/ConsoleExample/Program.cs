@@ -30,12 +30,12 @@ namespace ConsoleExample
             Console.WriteLine("operator logs in: " + LoginControllerBL.Login("operator", "operator-password", ref errorMessage));
             LoginControllerBL.DeleteLogins(new[] { login });
 
-            // Proxy services: stubs/WindowsHost/cmd.exe stands in for cmd.exe and sc.exe, with its services in a temporary folder.
+            // Proxy services: stubs/WindowsHost/cmd.exe (first on PATH, see README) stands in for cmd.exe and sc.exe,
+            // with its services in a temporary folder.
             // Mono's ServiceController cannot look the registered service up, so CreateProxyService ends with
             // "Service could not be created" and GetProxyServices finds none; "sc query" shows the registration.
             string services = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Environment.SetEnvironmentVariable("WINDOWSHOST_SERVICES", services);
-            Environment.SetEnvironmentVariable("PATH", Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/WindowsHost")) + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
             var service = ServicesControllerBL.CreateProxyService("ExampleProxy", "Example proxy", new ProxySettings(), ref errorMessage);
             Console.WriteLine("Proxy service created: " + (service?.ServiceName ?? errorMessage));
             CommandLine.ExecuteCommand("sc query type= service group= PrivaraProxyManagerGroup", out CommandOutput output);
