@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using Privara.Threading;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Security.Principal;
@@ -87,8 +86,8 @@ namespace Privara.Windows.Forms
             SHGetStockIconInfo(SHSTOCKICONID.SIID_SHIELD, SHGSI.SHGSI_ICON | SHGSI.SHGSI_SMALLICON, ref sHSTOCKICONINFO);
 
             toolStripMenuItem.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
-            // The icon comes from the shell; Image.FromHicon copies it into a managed bitmap.
-            toolStripMenuItem.Image = Image.FromHicon(sHSTOCKICONINFO.hIcon);
+            // The icon comes from the shell; Bitmap.FromHicon copies it into a managed bitmap.
+            toolStripMenuItem.Image = Bitmap.FromHicon(sHSTOCKICONINFO.hIcon);
          }
       }
    }

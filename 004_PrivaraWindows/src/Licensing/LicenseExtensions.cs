@@ -111,7 +111,7 @@ namespace Privara.Windows.Licensing
                 }
 
                 //User can do a don't show this message again
-                CheckMessageBoxWindow.Show(prodName, message, false, Privara.Licensing.UI.Messages.DONT_SHOW_THIS_MESSAGE_AGAIN, MessageBoxImage.Information, MessageBoxButton.OK, out userSetDontAskAgain);
+                CheckMessageBoxWindow.Show(prodName, message, false, UI.Messages.DONT_SHOW_THIS_MESSAGE_AGAIN, MessageBoxImage.Information, MessageBoxButton.OK, out userSetDontAskAgain);
                 messageShown = true;
             }
 

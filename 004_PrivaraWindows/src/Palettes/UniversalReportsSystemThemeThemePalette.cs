@@ -8,7 +8,7 @@ namespace Privara.Windows.Palettes
         /// <summary>
         /// Initializes a new instance of the <see cref="UniversalReportsSystemThemeThemePalette"/> class.
         /// </summary>
-        public UniversalReportsSystemThemeThemePalette() : base("EngineeringStudioTheme")
+        public UniversalReportsSystemThemeThemePalette() : base("UniversalReportsSystemTheme")
         {
             // These colours are read from the shared UniversalReportsSystem instance when the
             // palette is built. If its XAML lacks a key, the backstage gets the transparent

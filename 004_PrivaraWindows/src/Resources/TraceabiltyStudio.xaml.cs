@@ -2,7 +2,6 @@ namespace Privara.Windows.Resources
 {
     using System.Windows;
     using System.Windows.Media;
-    using Privara.Windows.Tools;
 
     public partial class TraceabiltyStudio : ResourceDictionary
     {

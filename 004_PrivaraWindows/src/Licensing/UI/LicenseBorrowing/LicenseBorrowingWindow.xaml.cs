@@ -190,10 +190,13 @@ namespace Privara.Windows.Licensing.UI.LicenseBorrowing
             // shows the generic message.
             string realBorrowEnd = datePickerEndBorrowing.SelectedDate.Value.ToString("dd-MMM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
             var fm = FeatureManager.CreateNew();
-            fm.StartBorrowing(realBorrowEnd);
+            int borrowError = fm.StartBorrowing(realBorrowEnd);
             foreach (var l in llevels)
             {
-               errorCount++;
+               if (0 != borrowError)
+               {
+                  errorCount++;
+               }
             }
             fm.Dispose();
 

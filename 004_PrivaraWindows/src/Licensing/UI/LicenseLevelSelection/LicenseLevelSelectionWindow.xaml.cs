@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-using CommandBase = Privara.Windows.MVVM.Commands.CommandBase;
+using CommandBase = Core.GUI.MVVM.Commands.CommandBase;
 
 namespace Privara.Windows.Licensing.UI.LicenseLevelSelection
 {
@@ -55,8 +55,8 @@ namespace Privara.Windows.Licensing.UI.LicenseLevelSelection
 				LicenseLevelsView = available,
 				SelectedLicenseLevel = inUse,
 			};
-			ViewModel.OkCommand = new Privara.Windows.MVVM.Commands .DelegateCommand<object>(param => { DoOk(); });
-			ViewModel.CancelCommand = Privara.Windows.MVVM.Commands.CancelCommand.Instance;
+			ViewModel.OkCommand = new Core.GUI.MVVM.Commands .DelegateCommand<object>(param => { DoOk(); });
+			ViewModel.CancelCommand = Core.GUI.MVVM.Commands.CancelCommand.Instance;
 
 			DataContext = ViewModel;
 		}

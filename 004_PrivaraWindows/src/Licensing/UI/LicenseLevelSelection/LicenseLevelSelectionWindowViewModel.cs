@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Privara.Licensing.UI;
-using Privara.Windows.MVVM.ViewModels;
+using Core.GUI.MVVM.ViewModels;
 
 namespace Privara.Windows.Licensing.UI.LicenseLevelSelection
 {
@@ -85,7 +85,7 @@ namespace Privara.Windows.Licensing.UI.LicenseLevelSelection
          return result;
       }
 
-      public MVVM.Commands.DelegateCommand<object> OkCommand
+      public Core.GUI.MVVM.Commands.DelegateCommand<object> OkCommand
       {
          get;
          set;

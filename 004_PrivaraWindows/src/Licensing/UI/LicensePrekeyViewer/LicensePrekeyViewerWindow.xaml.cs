@@ -29,9 +29,9 @@ namespace Privara.Windows.Licensing.UI.LicensePrekeyViewer
 			InitializeComponent();
 
 			ViewModel = new LicensePrekeyViewerWindowViewModel();
-			ViewModel.CloseCommand = new Privara.Windows.MVVM.Commands.DelegateCommand<object>(param => { ExecuteCloseCommand(); });
-			ViewModel.CopyPrekeyCommand = new Privara.Windows.MVVM.Commands.DelegateCommand<object>(param => { ExecuteCopyPrekeyCommand(); });
-			ViewModel.OKCommand = new Privara.Windows.MVVM.Commands.DelegateCommand<object>(param => { ExecuteSendPreKey(); });
+			ViewModel.CloseCommand = new Core.GUI.MVVM.Commands.DelegateCommand<object>(param => { ExecuteCloseCommand(); });
+			ViewModel.CopyPrekeyCommand = new Core.GUI.MVVM.Commands.DelegateCommand<object>(param => { ExecuteCopyPrekeyCommand(); });
+			ViewModel.OKCommand = new Core.GUI.MVVM.Commands.DelegateCommand<object>(param => { ExecuteSendPreKey(); });
 		}
 
 		/// <summary>
@@ -71,7 +71,7 @@ namespace Privara.Windows.Licensing.UI.LicensePrekeyViewer
 
 			// The address shown in the message comes from the read-only EmailTextBox in the XAML,
 			// not from a constant in code.
-			MessageBox.Show(String.Format(Privara.Windows.Licensing.UI.LicenseRequest.Messages.PREKEY_COPIED_FORMAT, EmailTextBox.Text), Application.ProductName, MessageBoxButton.OK, MessageBoxImage.Information);
+			MessageBox.Show(String.Format(Privara.Windows.Licensing.UI.Messages.PREKEY_COPIED_FORMAT, EmailTextBox.Text), Application.ProductName, MessageBoxButton.OK, MessageBoxImage.Information);
 
 			DoOk();
 		}
@@ -85,7 +85,7 @@ namespace Privara.Windows.Licensing.UI.LicensePrekeyViewer
 
 			// Whether the mail client opened cannot be checked, so the user confirms it; answering
 			// No leaves the dialog open.
-			if (MessageBox.Show(LicenseRequest.Messages.PREKEY_SENT_MSG, Application.ProductName, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
+			if (MessageBox.Show(Messages.PREKEY_SENT_MSG, Application.ProductName, MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.Yes)
 			{
 				DoOk();
 			}
@@ -101,7 +101,7 @@ namespace Privara.Windows.Licensing.UI.LicensePrekeyViewer
 			}
 			catch (Exception)
 			{
-				MessageBox.Show(LicenseRequest.Messages.UNABLE_SEND_PREKEY_MSG, Application.ProductName, MessageBoxButton.OK, MessageBoxImage.Information);
+				MessageBox.Show(Messages.UNABLE_SEND_PREKEY_MSG, Application.ProductName, MessageBoxButton.OK, MessageBoxImage.Information);
 			}
 		}
 
@@ -113,7 +113,7 @@ namespace Privara.Windows.Licensing.UI.LicensePrekeyViewer
 			}
 			catch (Exception)
 			{
-				MessageBox.Show(this, LicenseRequest.Messages.UNABLE_COPY_PREKEY_CLIPBOARD_MSG, Application.ProductName, MessageBoxButton.OK, MessageBoxImage.Information);
+				MessageBox.Show(this, Messages.UNABLE_COPY_PREKEY_CLIPBOARD_MSG, Application.ProductName, MessageBoxButton.OK, MessageBoxImage.Information);
 			}
 		}
 

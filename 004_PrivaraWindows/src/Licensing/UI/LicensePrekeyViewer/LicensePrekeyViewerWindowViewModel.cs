@@ -1,4 +1,4 @@
-using Privara.Windows.MVVM.Commands;
+using Core.GUI.MVVM.Commands;
 
 namespace Privara.Windows.Licensing.UI.LicensePrekeyViewer
 {

@@ -36,11 +36,11 @@ namespace Privara.Windows.Licensing.UI.LicenseRequest
 
 			// Both commands are wired after InitUI so the view model already holds the machine
 			// identifiers and saved contact details before any command can run.
-			ViewModel.SendManuallyCommand = new Privara.Windows.MVVM.Commands.DelegateCommand<object>(param => { ExecuteSendManually(); });
+			ViewModel.SendManuallyCommand = new Core.GUI.MVVM.Commands.DelegateCommand<object>(param => { ExecuteSendManually(); });
 			// OK runs the same manual flow as Send Manually, so both buttons open the viewer
 			// dialog; DoSendPrekey is not reached from here.
-			ViewModel.OkCommand = new Privara.Windows.MVVM.Commands.DelegateCommand<object>(param => { ExecuteSendPrekey(); });
-			ViewModel.CancelCommand = new Privara.Windows.MVVM.Commands.DelegateCommand<object>(param => { ExecuteCancel(); });
+			ViewModel.OkCommand = new Core.GUI.MVVM.Commands.DelegateCommand<object>(param => { ExecuteSendPrekey(); });
+			ViewModel.CancelCommand = new Core.GUI.MVVM.Commands.DelegateCommand<object>(param => { ExecuteCancel(); });
 
 			// DataContext is set last so the bindings first read a fully filled view model; the
 			// properties raise no change notifications of their own.

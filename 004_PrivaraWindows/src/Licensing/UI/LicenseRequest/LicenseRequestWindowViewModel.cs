@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Input;
 
-using Privara.Windows.MVVM.ViewModels;
+using Core.GUI.MVVM.ViewModels;
 
 namespace Privara.Windows.Licensing.UI.LicenseRequest
 {

@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using System.Windows;
 using Privara.Licensing;
 using Privara.Licensing.UI;
-using PrivaraCore.Res;
 using System.Windows.Interop;
-using Privara.Windows.MVVM.Commands;
+using Core.GUI.MVVM.Commands;
 
 namespace Privara.Windows.Licensing.UI.LicenseSelection {
   public partial class LicenseSelectionWindow : Window {

@@ -1,6 +1,6 @@
 using Privara.Licensing;
-using Privara.Windows.MVVM.Commands;
-using Privara.Windows.MVVM.ViewModels;
+using Core.GUI.MVVM.Commands;
+using Core.GUI.MVVM.ViewModels;
 
 namespace Privara.Windows.Licensing.UI.LicenseSelection {
   public class LicenseSelectionWindowViewModel : ValidatableViewModelBase {
@@ -112,8 +112,8 @@ namespace Privara.Windows.Licensing.UI.LicenseSelection {
     }
 
     private string ValidatePort() {
-      // The port is required only when UseLicenseFile is set, not in server mode.
-      if(UseLicenseFile) {
+      // The port is required only in server mode; its box is disabled otherwise.
+      if(UseLicenseServer) {
         if(Port==null)
           return LicenseSelectionWindowResources.PortRequiredMsg;
       }
