@@ -53,12 +53,10 @@ namespace Privara.Windows.Tests
         {
             private readonly string path;
             private readonly byte[] previousContent;
-            private readonly bool folderExisted;
 
             internal SettingsFileScope(string name)
             {
                 path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), AppNameUtils.GetCompanyNameFromAssembly(typeof(BaseXmlConfigurationFile).Assembly), name + ".xml");
-                folderExisted = Directory.Exists(Path.GetDirectoryName(path));
                 previousContent = File.Exists(path) ? File.ReadAllBytes(path) : null;
                 File.Delete(path);
             }
@@ -72,10 +70,6 @@ namespace Privara.Windows.Tests
                 else
                 {
                     File.Delete(path);
-                }
-                if (!folderExisted && Directory.Exists(Path.GetDirectoryName(path)) && Directory.GetFileSystemEntries(Path.GetDirectoryName(path)).Length == 0)
-                {
-                    Directory.Delete(Path.GetDirectoryName(path));
                 }
             }
         }

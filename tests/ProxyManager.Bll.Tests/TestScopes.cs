@@ -68,12 +68,10 @@ namespace ProxyManager.Bll.Tests
     {
         private readonly string path;
         private readonly byte[] previousContent;
-        private readonly bool folderExisted;
 
         internal SettingsFileScope(string name)
         {
             path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), AppNameUtils.GetCompanyNameFromAssembly(typeof(BaseXmlConfigurationFile).Assembly), name + ".xml");
-            folderExisted = Directory.Exists(Path.GetDirectoryName(path));
             previousContent = File.Exists(path) ? File.ReadAllBytes(path) : null;
             if (previousContent != null)
             {
@@ -90,10 +88,6 @@ namespace ProxyManager.Bll.Tests
             else if (File.Exists(path))
             {
                 File.Delete(path);
-            }
-            if (!folderExisted && Directory.Exists(Path.GetDirectoryName(path)) && Directory.GetFileSystemEntries(Path.GetDirectoryName(path)).Length == 0)
-            {
-                Directory.Delete(Path.GetDirectoryName(path));
             }
         }
     }
