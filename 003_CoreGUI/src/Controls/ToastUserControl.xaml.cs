@@ -176,11 +176,11 @@ namespace Core.GUI.Controls
 		  private bool isFirstTimeLoad = true;
 		  private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-			  // isFirstTimeLoad is never cleared here, so every Loaded event outside the designer
-			  // hides the toast.
+			  // Only the first Loaded event outside the designer hides the toast.
 			  if (this.isFirstTimeLoad  &&  !System.ComponentModel.DesignerProperties.GetIsInDesignMode(this))
 			  {
 				 HideToast(); 
+				 this.isFirstTimeLoad = false;
 			  }
         }
 

@@ -1,3 +1,4 @@
+using Core.GUI.Icons;
 using Core.GUI.MVVM.Commands;
 using ReuseDesign.Icons;
 using System.ComponentModel;
@@ -186,12 +187,15 @@ namespace Core.GUI.CustomUserControls
             );
 
         /// <summary>
-        /// The value is written to the view model's Text, not to an error-image slot.
+        /// The text (an icon key, pack URI or base64 image) is loaded into both error-image slots;
+        /// ErrorIconLocation decides which one shows.
         /// </summary>
         private static void ErrorIconImageSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             d.SetValue(ErrorIconImageSourceProperty, e.NewValue);
-            (d as PrivaraTextBoxUserControl).ViewModel.Text = e.NewValue;
+            ImageSource errorIcon = StringOrBytesToImageSource.GetImageFromStringOrByteArray(e.NewValue);
+            (d as PrivaraTextBoxUserControl).ViewModel.LeftErrorIconImageSource = errorIcon;
+            (d as PrivaraTextBoxUserControl).ViewModel.RightErrorIconImageSource = errorIcon;
             (d as PrivaraTextBoxUserControl)?.PropertyChanged?.Invoke(d, new PropertyChangedEventArgs("ErrorIconImageSource"));
         }
 

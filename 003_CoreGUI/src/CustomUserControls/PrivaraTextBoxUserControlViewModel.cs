@@ -16,8 +16,7 @@ namespace Core.GUI.CustomUserControls
 		#region Common
 		private const string TextPropertyName = "Text";
 		/// <summary>
-		/// This holds whatever NewValue the control passed in. It is normally a string, but
-		/// ErrorIconImageSourceChanged also writes here.
+		/// This holds whatever NewValue the control's Text passed in, normally a string.
 		/// </summary>
 		private object _Text;
 

@@ -12,11 +12,14 @@ namespace Core.GUI.ErrorManager
     {
         /// <summary>
         /// Commands are attached after InitializeComponent because viewModel is the instance
-        /// created by the XAML DataContext and is null before it.
+        /// created by the XAML DataContext and is null before it. The user control works on the
+        /// same view model, so the messages it sets re-evaluate the window's Copy command.
         /// </summary>
         public ErrorManagerWindow() : base()
         {
             InitializeComponent();
+            errorManagerUserControl.viewModel = viewModel;
+            errorManagerUserControl.DataContext = viewModel;
 
             viewModel.CopyCommand =
                 new DelegateCommand<object>

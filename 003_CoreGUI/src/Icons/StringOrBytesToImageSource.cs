@@ -187,9 +187,6 @@ namespace Core.GUI.Icons
                             //Pack uri schema string image
                             if (valueAsString.StartsWith(PackUriHelper.UriSchemePack))
                             {
-                                // Pack URIs are cached under int.MinValue whatever size was asked
-                                // for.
-                                size = int.MinValue;
                                 Uri.TryCreate(valueAsString, UriKind.RelativeOrAbsolute, out var sourceUri);
                                 if (sourceUri.AbsoluteUri.EndsWith(SvgExtension))
                                 {
@@ -261,11 +258,9 @@ namespace Core.GUI.Icons
                                 }
                                 if (result == null)
                                 {
-                                    size = int.MinValue;
                                     result = BaseResources.GetSVG_Calculated(valueAsString, iconColor, optionalIconSource);
                                     if (result == null)
                                     {
-                                        size = 24;
                                         result = BaseResources.GetIcon_Calculated(valueAsString, 24, iconColor, optionalIconSource);
                                     }
                                 }
@@ -273,7 +268,6 @@ namespace Core.GUI.Icons
                             //Checkl for base64 encoded string
                             if (result == null && !valueAsString.StartsWith(PackUriHelper.UriSchemePack))
                             {
-                                size = int.MinValue;
                                 result = valueAsString.ToBitmapImage();
                             }
                             //Image decoded successfully. Add to cachce if not exists

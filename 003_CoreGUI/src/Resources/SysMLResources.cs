@@ -110,11 +110,7 @@ namespace Core.GUI.Resources
         /// Code refers to it by this exact name.
         /// </summary>
         public static readonly string PackToSysMLrelationsIcon = "pack://application:,,,/Core.GUI;component/Resources/SysML/relationsIcon.png";
-        /// <summary>
-        /// The string gives the resource location on its own. Check it against the built resource
-        /// path when changing the folder layout.
-        /// </summary>
-        public static readonly string PackToSysMLReply_Message_Icon = "pack://application:,,,/Core.GUI;component/Resources/SysMLReply_Message_Icon.png";
+        public static readonly string PackToSysMLReply_Message_Icon = "pack://application:,,,/Core.GUI;component/Resources/SysML/Reply_Message_Icon.png";
         public static readonly string PackToSysMLSequence_Diagram_Icon = "pack://application:,,,/Core.GUI;component/Resources/SysML/Sequence_Diagram_Icon.png";
         public static readonly string PackToSysMLShallowHistory_Icon = "pack://application:,,,/Core.GUI;component/Resources/SysML/ShallowHistory_Icon.png";
         public static readonly string PackToSysMLSignal_Icon = "pack://application:,,,/Core.GUI;component/Resources/SysML/Signal_Icon.png";

@@ -90,8 +90,12 @@ namespace Core.GUI.UriTrustChecker
                             defaultResult: MessageBoxResult.No);
                         if (result == MessageBoxResult.Yes)
                         {
-                            string assemblyFolder = string.Empty;
-                            ServerCentificateValidation.AddTrustedUriToFile(uri, ref assemblyFolder);
+                            string errorMessage = string.Empty;
+                            ServerCentificateValidation.AddTrustedUriToFile(uri, ref errorMessage);
+                            if (!string.IsNullOrWhiteSpace(errorMessage))
+                            {
+                                Messenger.ShowMessage(owner: null, message: errorMessage, caption: AppNameUtils.CurrentExeTitle, MessageBoxButton.OK, MessageBoxImage.Warning);
+                            }
                         }
                     }
                 }

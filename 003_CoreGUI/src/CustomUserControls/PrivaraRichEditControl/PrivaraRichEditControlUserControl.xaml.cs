@@ -69,8 +69,8 @@ namespace Core.GUI.CustomUserControls.PrivaraRichEditControl
         }
 
         /// <summary>
-        /// Declared as string with an empty default. The change callback forwards only bool values,
-        /// so the editor's ReadOnly follows this property only when a bool is bound.
+        /// Declared as string with an empty default. The change callback forwards a bool or a
+        /// "True"/"False" text, which the editor's ReadOnly follows.
         /// </summary>
         public string IsReadOnly
         {
@@ -91,10 +91,10 @@ namespace Core.GUI.CustomUserControls.PrivaraRichEditControl
         private static void IsReadOnlyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             d.SetValue(IsReadOnlyProperty, e.NewValue);
-            // Any value that is not a bool, including the default empty string, leaves the view
-            // model's IsReadOnly unchanged.
-            if (e.NewValue is bool)
-                (d as PrivaraRichEditControlUserControl).ViewModel.IsReadOnly = (bool)e.NewValue;
+            // Any other value, including the default empty string, leaves the view model's
+            // IsReadOnly unchanged.
+            if (e.NewValue is bool b || bool.TryParse(e.NewValue as string, out b))
+                (d as PrivaraRichEditControlUserControl).ViewModel.IsReadOnly = b;
             (d as PrivaraRichEditControlUserControl)?.PropertyChanged?.Invoke(d, new PropertyChangedEventArgs("IsReadOnly"));
         }
 

@@ -51,8 +51,8 @@ namespace Core.GUI.CustomUserControls.PrivaraRichEditWithoutBarManagerUserContro
         }
 
         /// <summary>
-        /// Registered as string with an empty-string default, but the callback only forwards a
-        /// bool. A string value therefore never changes the view model's IsReadOnly.
+        /// Registered as string with an empty-string default; the callback forwards a bool or a
+        /// "True"/"False" text to the view model's IsReadOnly.
         /// </summary>
         public static readonly DependencyProperty IsReadOnlyProperty = DependencyProperty.Register("IsReadOnly", typeof(string),
                                                                                                     typeof(RichEditWithoutToolbar),
@@ -76,9 +76,9 @@ namespace Core.GUI.CustomUserControls.PrivaraRichEditWithoutBarManagerUserContro
         {
             d.SetValue(IsReadOnlyProperty, e.NewValue);
 
-            // Only a boxed bool passes this pattern, so any other value leaves
-            // ViewModel.IsReadOnly unchanged.
-            if (e.NewValue is bool b)
+            // Any other value, such as the default empty string, leaves ViewModel.IsReadOnly
+            // unchanged.
+            if (e.NewValue is bool b || bool.TryParse(e.NewValue as string, out b))
                 (d as RichEditWithoutToolbar).ViewModel.IsReadOnly = b;
 
             (d as RichEditWithoutToolbar)?.PropertyChanged?.Invoke(d, new PropertyChangedEventArgs("IsReadOnly"));

@@ -30,9 +30,8 @@ namespace Core.GUI.MVVM.Converters
                 dots = ((double)value).ToString().Split('.');
                 if (dots is not null && dots.Length > 1)
                 {
-                    // Runs one more time than there are digits: 1.25 has two digits and gives
-                    // 0.001, not 0.01.
-                    for (int i = 0; i <= dots[1].Length; i++)
+                    // Runs once per digit: 1.25 has two digits and gives 0.01.
+                    for (int i = 0; i < dots[1].Length; i++)
                     {
                         dividend /= 10.0;
                     }

@@ -62,13 +62,12 @@ namespace Core.GUI.MVVM.Converters
             object ret = value;
             if(Converters != null && TargetTypes != null)
             {
-                // Runs the chain in reverse, but calls Convert on each step rather than
-                // ConvertBack.
+                // Runs the chain in reverse, calling ConvertBack on each step.
                 for (int i = this.Converters.Count - 1; i >= 0; i--)
                 {
                     var converter = this.Converters.ElementAt(i);
                     var type = this.TargetTypes.ElementAt(i).getType();
-                    ret = converter.Convert(ret, type, parameter, culture);
+                    ret = converter.ConvertBack(ret, type, parameter, culture);
                 }
             }
             return ret;

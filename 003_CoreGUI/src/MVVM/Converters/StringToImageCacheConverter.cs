@@ -9,12 +9,12 @@ namespace Core.GUI.MVVM.Converters
 {
     /// <summary>
     /// Turns a pack resource path into a cached image. Only converts when the target type is
-    /// string.
+    /// ImageSource.
     /// </summary>
     public class StringToImageCacheConverter : IValueConverter
     {
         #region Constants
-        private const string PackApplication = "//pack://application:,,,/";
+        private const string PackApplication = "pack://application:,,,/";
         private const string Component = "component";
         private const char DotComma = ';';
         #endregion
@@ -30,7 +30,7 @@ namespace Core.GUI.MVVM.Converters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             ImageSource ret = null;
-            if (value is string && targetType == typeof(string))
+            if (value is string && targetType == typeof(ImageSource))
             {
                 // Strips the pack prefix and the word component, then splits on ';' and uses the
                 // first and last pieces as the image cache keys.

@@ -24,6 +24,6 @@ namespace Core.GUI.MVVM.Converters
         #endregion
 
         public static DependencyProperty TypeNameProperty =
-            DependencyProperty.Register("TypeName", typeof(string), typeof(string), new PropertyMetadata(null));
+            DependencyProperty.Register("TypeName", typeof(string), typeof(TypeDefinition), new PropertyMetadata(null));
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in for DevExpress.Mvvm.UI.EventToCommand, written from the XAML of this tree
 // (003_CoreGUI): when the named event of the element fires, Command runs with CommandParameter
-// if it can execute.
+// (or, with PassEventArgsToCommand, the event's arguments) if it can execute.
 using System;
 using System.Reflection;
 using System.Windows;
@@ -20,6 +20,8 @@ namespace DevExpress.Mvvm.UI
         private Delegate handler;
 
         public string EventName { get; set; }
+
+        public bool PassEventArgsToCommand { get; set; }
 
         public ICommand Command
         {
@@ -56,9 +58,10 @@ namespace DevExpress.Mvvm.UI
         private void OnEvent(object sender, EventArgs e)
         {
             ICommand command = Command;
-            if (command != null && command.CanExecute(CommandParameter))
+            object parameter = PassEventArgsToCommand ? e : CommandParameter;
+            if (command != null && command.CanExecute(parameter))
             {
-                command.Execute(CommandParameter);
+                command.Execute(parameter);
             }
         }
     }

@@ -10,10 +10,10 @@ namespace Core.GUIs.MVVM.Converters
         public object Convert(object value, Type targetType, object parameter,
                               CultureInfo culture)
         {
-            // Checked only when the bound value equals this button's parameter. Equals compares
-            // type as well, so a string parameter from XAML never matches an enum or number value
-            // unless it is converted first.
-            return value.Equals(parameter);
+            // Checked only when the bound value equals this button's parameter; a null value
+            // matches only a null parameter. Equals compares type as well, so a string parameter
+            // from XAML never matches an enum or number value unless it is converted first.
+            return Equals(value, parameter);
         }
         public object ConvertBack(object value, Type targetType, object parameter,
                                   CultureInfo culture)
