@@ -1,9 +1,7 @@
-using System;
-using System.IO;
-using Core.Utils;
 using Privara.Licensing;
 using Privara.Licensing.UI;
 using Privara.Settings;
+using ProxyManager.Bll.Tests;
 using Xunit;
 
 namespace Privara.Windows.Tests
@@ -42,35 +40,6 @@ namespace Privara.Windows.Tests
                 read = new PrekeyInfo();
                 PrekeyInfoXmlConfigurationFile.ReadPrekeyInfo(ref read);
                 Assert.Equal(new[] { "Ann Lee", "Lee & Co <Ltd>", "+1 555 0100", "ann@example.com" }, new[] { read.Username, read.Company, read.Telephone, read.Mail });
-            }
-        }
-
-        /// <summary>
-        /// The settings files sit in one machine-wide folder that a test cannot move, so this puts
-        /// back on Dispose what the named file held before (or deletes it).
-        /// </summary>
-        private sealed class SettingsFileScope : IDisposable
-        {
-            private readonly string path;
-            private readonly byte[] previousContent;
-
-            internal SettingsFileScope(string name)
-            {
-                path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), AppNameUtils.GetCompanyNameFromAssembly(typeof(BaseXmlConfigurationFile).Assembly), name + ".xml");
-                previousContent = File.Exists(path) ? File.ReadAllBytes(path) : null;
-                File.Delete(path);
-            }
-
-            public void Dispose()
-            {
-                if (previousContent != null)
-                {
-                    File.WriteAllBytes(path, previousContent);
-                }
-                else
-                {
-                    File.Delete(path);
-                }
             }
         }
     }

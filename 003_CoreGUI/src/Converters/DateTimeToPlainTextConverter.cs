@@ -14,11 +14,14 @@ namespace Core.GUI.Converters
         /// <summary> The single instance of this converter. </summary>
         public static readonly DateTimeToPlainTextConverter Instance = Singleton<DateTimeToPlainTextConverter>.Instance;
 
+        /// <summary> The standard DateTime format string used. </summary>
+        protected virtual string Format => "G";
+
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             if (value is DateTime dateTime)
             {
-                return dateTime.ToString("G", culture ?? CultureInfo.CurrentCulture);
+                return dateTime.ToString(Format, culture ?? CultureInfo.CurrentCulture);
             }
 
             return value;

@@ -1,7 +1,3 @@
-using System;
-using System.Globalization;
-using System.Windows.Data;
-
 namespace Core.GUI.Converters
 {
     /// <summary>
@@ -9,27 +5,11 @@ namespace Core.GUI.Converters
     /// e.g. "12/31/2024". The culture of the binding is used, else the current one. Any other
     /// value is passed on unchanged.
     /// </summary>
-    public class ShortDateTimeToPlainTextConverter : IValueConverter
+    public class ShortDateTimeToPlainTextConverter : DateTimeToPlainTextConverter
     {
         /// <summary> The single instance of this converter. </summary>
-        public static readonly ShortDateTimeToPlainTextConverter Instance = Singleton<ShortDateTimeToPlainTextConverter>.Instance;
+        public static new readonly ShortDateTimeToPlainTextConverter Instance = Singleton<ShortDateTimeToPlainTextConverter>.Instance;
 
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            if (value is DateTime dateTime)
-            {
-                return dateTime.ToString("d", culture ?? CultureInfo.CurrentCulture);
-            }
-
-            return value;
-        }
-
-        /// <summary>
-        /// One-way only; the source value is left unchanged.
-        /// </summary>
-        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return Binding.DoNothing;
-        }
+        protected override string Format => "d";
     }
 }
