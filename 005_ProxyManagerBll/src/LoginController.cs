@@ -180,7 +180,7 @@ namespace ProxyManager.Bll
            return CreateLogin_Internal(userName, password, ref errorMessage);
         }
 
-        private static Login CreateLogin_Internal(string userName, string password, ref string errorMessage, bool ignoreExists = false)
+        private static Login CreateLogin_Internal(string userName, string password, ref string errorMessage, ILogin toBeUpdated = null)
         {
             var logins = GetValidLogins();
             Login login = null;
@@ -191,7 +191,7 @@ namespace ProxyManager.Bll
                 if (!string.IsNullOrWhiteSpace(password))
                 {
                     password = password.Trim();
-                    if ((logins == null || logins.Count == 0) || ignoreExists || !logins.Any(l => string.Compare(l.UserName, userName) == 0))
+                    if ((logins == null || logins.Count == 0) || toBeUpdated != null || !logins.Any(l => string.Compare(l.UserName, userName) == 0))
                     {
                         login = new Login()
                         {
@@ -200,7 +200,10 @@ namespace ProxyManager.Bll
                         };
                         if (logins == null)
                             logins = new List<Login>();
-                        logins.Add(login);
+                        Predicate<Login> isUpdated = l => toBeUpdated != null && string.Compare(l.UserName, toBeUpdated.UserName) == 0 && string.Compare(l.Password, (toBeUpdated as Login)?.Password) == 0;
+                        var index = logins.FindIndex(isUpdated);
+                        logins.RemoveAll(isUpdated);
+                        logins.Insert(index < 0 ? logins.Count : index, login);
 
                        
                         SaveLogins(logins);
@@ -236,13 +239,10 @@ namespace ProxyManager.Bll
 
         public static bool UpdateLogin(string userName, string password, ref ILogin toBeUpdated, ref string errorMessage)
         {
-            var login = CreateLogin_Internal(userName, password, ref errorMessage, true);
+            var login = CreateLogin_Internal(userName, password, ref errorMessage, toBeUpdated);
             if (login != null)
             {
-                if (DeleteLogins(new List<ILogin>() { toBeUpdated }))
-                {
-                    toBeUpdated = login;
-                }
+                toBeUpdated = login;
             }
             return login != null;
         }

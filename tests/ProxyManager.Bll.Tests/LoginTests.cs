@@ -58,6 +58,21 @@ namespace ProxyManager.Bll.Tests
         }
 
         [Fact]
+        public void UpdateLogin_NothingChanged_KeepsTheLogin()
+        {
+            using (new DefaultLoginScope())
+            {
+                string errorMessage = null;
+                var login = LoginControllerBL.CreateLogin("alice", "alice-pw", ref errorMessage);
+                LoginControllerBL.CreateLogin("bob", "bob-pw", ref errorMessage);
+
+                Assert.True(LoginControllerBL.UpdateLogin("alice", "alice-pw", ref login, ref errorMessage));
+                Assert.Equal(new[] { DefaultLoginScope.UserName, "alice", "bob" }, LoginControllerBL.GetLogins().Select(l => l.UserName));
+                Assert.True(LoginControllerBL.Login("alice", "alice-pw", ref errorMessage));
+            }
+        }
+
+        [Fact]
         public void Login_EditedLoginList_IsRefused()
         {
             using (new DefaultLoginScope())
