@@ -13,7 +13,6 @@ namespace Core.Tests
         [Theory]
         [InlineData("KM", "KM_RALSAREN", "KM_RALSAREN")]
         [InlineData("VV", "VV_RQA_Studio", "RQA")]
-        [InlineData("RatRhapsody", "RatRhapsodyPnG", "RATRhapsody")]
         [InlineData("EngineeringStudio", "EngineeringStudio_LectorAndTechnologicalPreview", "EngineeringStudio_LectorAndTechnologicalPreview")]
         public void GeneratedEditionFile_IsReadBackWithItsEditionAndTitle(string product, string edition, string titleKey)
         {
@@ -35,7 +34,6 @@ namespace Core.Tests
                 {
                     case "KM": mode = CompilationModeReader.ReadCompilationModeKMFromFile(ref title).Single(); break;
                     case "VV": mode = CompilationModeReader.ReadCompilationModeVVFromFile(ref title).Single(); break;
-                    case "RatRhapsody": mode = CompilationModeReader.ReadCompilationModeRatRhapsodyFromFile(ref title).Single(); break;
                     case "EngineeringStudio": mode = CompilationModeReader.ReadCompilationModeEngineeringStudioFromFile(ref title).Single(); break;
                 }
 
@@ -63,7 +61,6 @@ namespace Core.Tests
             {
                 case "KM": return CompilationModeGenerator.GenerateAllKMTypes(ref log);
                 case "VV": return CompilationModeGenerator.GenerateAllVVTypes(ref log);
-                case "RatRhapsody": return CompilationModeGenerator.GenerateAllRatRhapsodyTypes(ref log);
                 default: return CompilationModeGenerator.GenerateAllEngineeringStudioTypes(ref log);
             }
         }

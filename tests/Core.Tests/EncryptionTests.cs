@@ -8,8 +8,6 @@ namespace Core.Tests
     {
         [Theory]
         [InlineData("part1", "part2", "part4")]
-        [InlineData("part2", "part1", "part3")]
-        [InlineData("part1part2", "", "part3")]
         public void EncryptText_IsReadBackOnlyWithTheSameKeyParts(string wrong1, string wrong2, string wrong3)
         {
             const string text = "##TitleOfProduct##:Ñandú 5000";

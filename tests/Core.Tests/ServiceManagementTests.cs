@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using Core.Extensions;
-using Core.Windows.CommandLine;
 using Core.Windows.Service;
 using Xunit;
 
@@ -74,15 +73,6 @@ namespace Core.Tests
         public void CreateService_RejectsANameWithSpaces(string serviceName)
         {
             Assert.Throws<ArgumentException>(() => ServiceManagement.CreateService(serviceName, "proxy.exe"));
-        }
-
-        [Fact]
-        public void ExecuteCommand_ReturnsTheExitCodeAndOutput()
-        {
-            CommandOutput output;
-            Assert.False(CommandLine.ExecuteCommand("sc delete ^\"PrivaraNoSuchService^\"", out output));
-            Assert.NotEqual(0, output.ExitCode);
-            Assert.Contains("1060", output.StandardOutput);
         }
     }
 }

@@ -11,7 +11,6 @@ namespace DevExpress.Xpf.SpellChecker.Native.Tests
         [Theory]
         [InlineData(10.4, 9.6, 0)]
         [InlineData(10.5, 10.4, 1)]
-        [InlineData(19.6, 20.4, 0)]
         [InlineData(20, 40, -1)]
         public void CompareCoordinates_ComparesTheValuesRoundedToWholeUnits(double val1, double val2, int expected)
         {

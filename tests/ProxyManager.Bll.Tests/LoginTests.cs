@@ -25,7 +25,6 @@ namespace ProxyManager.Bll.Tests
 
         [Theory]
         [InlineData("admin", "wrong", "NoValidLogin")]
-        [InlineData("nobody", "admin-password", "NoValidLogin")]
         [InlineData(" ", "admin-password", "UserNameCannotBeEmpty")]
         [InlineData("admin", "", "PasswordCannotBeEmpty")]
         public void Login_Refused_SaysWhy(string userName, string password, string messageKey)

@@ -276,7 +276,10 @@ namespace Core.CompilationMode
                     path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, string.Format(FileName, EngineeringStudio_String));
                     break;
                 case ApplicationsWithModes.RatRhapsody:
-                    path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, string.Format(FileName, RatRhapsody_String));
+                    // RatRhapsody is looked up beside the entry assembly, while the other products
+                    // use the AppDomain base directory. The two can differ when the code is
+                    // hosted.
+                    path = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location), string.Format(FileName, RatRhapsody_String));
                     break;
             }
 
