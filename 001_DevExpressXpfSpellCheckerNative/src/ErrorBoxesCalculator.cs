@@ -76,11 +76,12 @@ namespace DevExpress.Xpf.SpellChecker.Native {
 			// Snapshot of the text; each slice stops quietly if the editor text differs from it by
 			// then.
 			ProcessingText = Adapter.Text;
+			var source = new CancellationTokenSource();
+			TokenSource = source;
 			Adapter.Dispatcher.BeginInvoke(new Action(() => {
-				// Created inside the queued action, so a Cancel issued before it runs hits the
-				// previous source, not this one.
-				TokenSource = new CancellationTokenSource();
-				RecalculateAllBoxesCore(errors, 0, visibleTextInterval, callback);
+				// Created before queuing, so a Cancel issued before it runs stops this pass.
+				if(!source.IsCancellationRequested)
+					RecalculateAllBoxesCore(errors, 0, visibleTextInterval, callback);
 			}), CalculationPriority);
 		}
 		void RecalculateAllBoxesCore(SpellCheckErrorBase[] errors, int index, Interval visibleTextInterval, Action<List<ErrorBox>> callback) {
@@ -111,8 +112,10 @@ namespace DevExpress.Xpf.SpellChecker.Native {
 			// Called after every slice, so listeners receive partial results that grow until all
 			// errors are processed.
 			callback(CurrentBoxes);
-			if(i < errors.Length)
-				Adapter.Dispatcher.BeginInvoke(new Action(() => RecalculateAllBoxesCore(errors, i, visibleTextInterval, callback)), CalculationPriority);
+			if(i < errors.Length) {
+				var token = Token;
+				Adapter.Dispatcher.BeginInvoke(new Action(() => { if(!token.IsCancellationRequested) RecalculateAllBoxesCore(errors, i, visibleTextInterval, callback); }), CalculationPriority);
+			}
 			else
 				SaveCurrentBoxesToCache(errors.Length);
 		}
@@ -129,6 +132,8 @@ namespace DevExpress.Xpf.SpellChecker.Native {
 					return i;
 				// A whole-error box stands alone; otherwise the error spans several consecutive
 				// line boxes, all copied until the next whole-error box.
+				if(iterator.CurrentItem == null)
+					return i;
 				if(iterator.CurrentItem.IsWholeError) {
 					CurrentBoxes.Add(iterator.CurrentItem);
 					iterator.MoveNext();
@@ -148,6 +153,8 @@ namespace DevExpress.Xpf.SpellChecker.Native {
 			for(int i = processedErrorsCount; i < errors.Length; i++) {
 				var startPosition = Math.Max(errors[i].StartPosition.ToInt(), visibleTextInterval.Start);
 				var finishPosition = Math.Min(errors[i].FinishPosition.ToInt() - 1, visibleTextInterval.End);
+				if(startPosition > finishPosition)
+					continue;
 				var boxes = GetErrorBoxesFromCharactersPositions(startPosition, finishPosition);
 				if(boxes != null) {
 					if(startPosition <= lineFinishPos) {
