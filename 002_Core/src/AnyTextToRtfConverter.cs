@@ -79,7 +79,7 @@ public class AnyTextToRtfConverter : IDisposable
             // Both static and instance servers come from the same singleton, so loading this RTF
             // overwrites what Convert left there.
             _DocumentServer.RtfText = rtf;
-            string plainText = _DocumentServer.Text;
+            string plainText = _DocumentServer.Text.Replace("\r\n", "\n");
             RichTextRunFont lastRtFont = null;
             MatchCollection matched = Regex.Matches(plainText, "\\S+");
             int totalMatches = matched.Count;

@@ -16,6 +16,9 @@ namespace Core.Tests
             Assert.False(text.Runs[1].Font.Bold);
             Assert.Equal(Color.Red.ToArgb(), text.Runs[1].Font.Color.ToArgb());
             Assert.Equal(DevExpress.Spreadsheet.UnderlineType.Single, text.Runs[2].Font.UnderlineType);
+
+            var paragraphs = AnyTextToRtfConverter.Instance.ConvertToRichTextString("<p>a</p><p><b>bold</b> plain</p>");
+            Assert.True(paragraphs.Runs[1].Font.Bold);
         }
     }
 }

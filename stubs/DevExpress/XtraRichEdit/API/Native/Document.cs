@@ -7,12 +7,12 @@ using DevExpress.XtraRichEdit.Formats;
 namespace DevExpress.XtraRichEdit.API.Native
 {
     /// <summary>
-    /// The text of the document is the text of its runs; paragraphs are separated by "\r\n", and
-    /// positions are offsets into <see cref="Text"/>.
+    /// The text of the document is the text of its runs; paragraphs are separated by "\r\n" in
+    /// <see cref="Text"/>, while a paragraph mark takes one position.
     /// </summary>
     public class SubDocument
     {
-        internal const string ParagraphSeparator = "\r\n";
+        internal const string ParagraphSeparator = "\u2029";
 
         internal List<TextRun> Runs = new List<TextRun>();
 
@@ -25,13 +25,13 @@ namespace DevExpress.XtraRichEdit.API.Native
         /// <summary>Plain text; setting it drops all formatting, "\r", "\n" and "\r\n" start new paragraphs.</summary>
         public string Text
         {
-            get { return string.Concat(Runs.Select(r => r.Text)); }
+            get { return PositionText.Replace(ParagraphSeparator, "\r\n"); }
             set { SetParagraphs(PlainTextFormat.Read(value)); }
         }
 
         public DocumentRange Range
         {
-            get { return new DocumentRange(0, Text.Length); }
+            get { return new DocumentRange(0, PositionText.Length); }
         }
 
         public ParagraphCollection Paragraphs
@@ -40,13 +40,19 @@ namespace DevExpress.XtraRichEdit.API.Native
             {
                 var paragraphs = new List<Paragraph>();
                 int start = 0;
-                foreach (string line in Text.Split(new[] { ParagraphSeparator }, System.StringSplitOptions.None))
+                foreach (string line in PositionText.Split(new[] { ParagraphSeparator }, System.StringSplitOptions.None))
                 {
                     paragraphs.Add(new Paragraph(new DocumentRange(start, line.Length)));
                     start += line.Length + ParagraphSeparator.Length;
                 }
                 return new ParagraphCollection(paragraphs);
             }
+        }
+
+        /// <summary>The text with one character for each position.</summary>
+        private string PositionText
+        {
+            get { return string.Concat(Runs.Select(r => r.Text)); }
         }
 
         public DocumentRange CreateRange(int start, int length)
@@ -166,7 +172,7 @@ namespace DevExpress.XtraRichEdit.API.Native
         internal List<List<TextRun>> GetParagraphs()
         {
             var paragraphs = new List<List<TextRun>>();
-            string text = Text;
+            string text = PositionText;
             int lineStart = 0;
             while (true)
             {
