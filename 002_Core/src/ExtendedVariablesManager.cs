@@ -254,7 +254,7 @@ namespace Core
 		}
 
 		/// <summary>
-		/// Runs without the lock. When a different dictionary is replaced, the old one is cleared
+		/// Runs under the lock. When a different dictionary is replaced, the old one is cleared
 		/// without disposing its values.
 		/// </summary>
 		public void RestoreAllExtendedVariablesByObject(object extendedObject, System.Collections.Generic.IDictionary<string, object> variables)
@@ -267,20 +267,23 @@ namespace Core
 			int hashKey = extendedObject.GetHashCode();
 			IDictionary<string, object> objectCache = null;
 
-			if (this._extendedVariablesCache.TryGetValue(hashKey, out objectCache))
+			lock (_cacheLock)
 			{
-				if (!object.ReferenceEquals(objectCache, variables))
+				if (this._extendedVariablesCache.TryGetValue(hashKey, out objectCache))
 				{
-					if (objectCache != null)
+					if (!object.ReferenceEquals(objectCache, variables))
 					{
-						objectCache.Clear();
+						if (objectCache != null)
+						{
+							objectCache.Clear();
+						}
+						this._extendedVariablesCache[hashKey] = variables;
 					}
-					this._extendedVariablesCache[hashKey] = variables;
 				}
-			}
-			else
-			{
-				this._extendedVariablesCache.Add(hashKey, variables);
+				else
+				{
+					this._extendedVariablesCache.Add(hashKey, variables);
+				}
 			}
 		}
 
@@ -543,7 +546,7 @@ namespace Core
 		}
 
 		/// <summary>
-		/// Runs without the lock. A replaced dictionary is cleared without disposing its values.
+		/// Runs under the lock. A replaced dictionary is cleared without disposing its values.
 		/// </summary>
 		public void RestoreAllExtendedVariablesByObject(string stringObject, System.Collections.Generic.IDictionary<string, object> variables)
 		{
@@ -554,17 +557,20 @@ namespace Core
 
 			IDictionary<string, object> objectCache = null;
 
-			if (this._extendedVariablesCache.TryGetValue(stringObject, out objectCache))
+			lock (_cacheLock)
 			{
-				if (!object.ReferenceEquals(objectCache, variables))
+				if (this._extendedVariablesCache.TryGetValue(stringObject, out objectCache))
 				{
-					objectCache.Clear();
-					this._extendedVariablesCache[stringObject] = variables;
+					if (!object.ReferenceEquals(objectCache, variables))
+					{
+						objectCache.Clear();
+						this._extendedVariablesCache[stringObject] = variables;
+					}
 				}
-			}
-			else
-			{
-				this._extendedVariablesCache.Add(stringObject, variables);
+				else
+				{
+					this._extendedVariablesCache.Add(stringObject, variables);
+				}
 			}
 		}
 
