@@ -133,7 +133,7 @@ namespace Core.Extensions
 
 		/// <summary>
 		/// Blank input gives a new empty instance of propertyType. A list needs a generic argument
-		/// and an Add method, and items are converted with Convert.ChangeType.
+		/// and an Add method, and items, keys and values are converted using the invariant culture.
 		/// </summary>
 		public static object CreateCollectionFromString(string value, Type propertyType)
 		{
@@ -152,13 +152,14 @@ namespace Core.Extensions
 
 				foreach (var part in parts)
 				{
-					// ✅ Reutilizar ParseCsv para manejar comillas en pares key:value
-					var pairParts = ParseCsv(part.Replace(":", ",")); // reemplaza ':' por ',' para usar ParseCsv
+					// ✅ Separar el par key:value en el primer ':'
+					var sep = part.IndexOf(':');
+					var pairParts = sep < 0 ? new List<string> { part } : new List<string> { part.Substring(0, sep), part.Substring(sep + 1) }; // divide solo en el primer ':'
 					// A duplicate key makes dict.Add throw.
 					if (pairParts.Count < 2) throw new FormatException("Invalid entry for dictionary: " + part);
 
-					var key = Convert.ChangeType(pairParts[0], keyType);
-					var val = Convert.ChangeType(pairParts[1], valueType);
+					var key = ConvertItem(pairParts[0], keyType);
+					var val = ConvertItem(pairParts[1], valueType);
 					dict.Add(key, val);
 				}
 
@@ -173,7 +174,7 @@ namespace Core.Extensions
 
 				foreach (var part in parts)
 				{
-					var item = Convert.ChangeType(part, elementType);
+					var item = ConvertItem(part, elementType);
 					addMethod.Invoke(collection, new[] { item });
 				}
 
@@ -181,6 +182,13 @@ namespace Core.Extensions
 			}
 
 			throw new NotSupportedException($"Type not supported: {propertyType}");
+		}
+
+		private static object ConvertItem(string text, Type type)
+		{
+			if (type.IsEnum) return Enum.Parse(type, text);
+			if (type == typeof(Guid)) return Guid.Parse(text);
+			return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>
