@@ -38,7 +38,7 @@ namespace Core.Extensions
 
                 double fullPercentage = ((double)relative / absolute) * 100;
 
-                takeAway = Math.Round(fullPercentage, decimals, truncate ? MidpointRounding.ToEven : MidpointRounding.AwayFromZero);
+                takeAway = truncate ? Math.Truncate(relative * 100d * Math.Pow(10, decimals) / absolute) / Math.Pow(10, decimals) : Math.Round(fullPercentage, decimals, MidpointRounding.AwayFromZero);
             }
 
             return takeAway;
