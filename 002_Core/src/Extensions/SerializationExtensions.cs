@@ -49,6 +49,7 @@ namespace Core.Extensions
                     using (var stream = new MemoryStream(buffer))
                     {                        
                         var formatter = new BinaryFormatter();
+                        formatter.Binder = new RestrictedBinder(typeof(T));
                         object obj = formatter.Deserialize(stream);
 
                         if(obj == null || !TypeExtensions.TryCastObjectToType(obj, ref result))
@@ -71,6 +72,26 @@ namespace Core.Extensions
             }
 
             return result;
+        }
+
+        private sealed class RestrictedBinder : SerializationBinder
+        {
+            private readonly Type _rootType;
+
+            public RestrictedBinder(Type rootType)
+            {
+                _rootType = rootType;
+            }
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, false);
+                if (type == null || (type.Assembly != _rootType.Assembly && type.Assembly != typeof(object).Assembly))
+                {
+                    throw new SerializationException("Type is not permitted: " + typeName);
+                }
+                return type;
+            }
         }
     }
 }
