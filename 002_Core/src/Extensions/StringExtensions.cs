@@ -422,9 +422,9 @@ namespace Core.Extensions
                             retVal = true;
                         }
 
-                        // FormKD must decompose the character to a single char here for
-                        // Convert.ToChar to accept it.
-                        sbNormalized[i - 1] = Convert.ToChar(Convert.ToString(chTmp).Normalize(NormalizationForm.FormKD));
+                        // FormKD can give several chars, such as "10" for a circled ten, so every
+                        // occurrence is replaced by its text.
+                        sbNormalized.Replace(Convert.ToString(chTmp), Convert.ToString(chTmp).Normalize(NormalizationForm.FormKD));
                     }
                 }
                 if (sbNormalized != null)
