@@ -221,7 +221,7 @@ namespace Core.RichTextProcessor
 
                                           "</head>" +
 
-                                          "<body>", doc.DocumentNode.InnerHtml, "</body>" +
+                                          "<body>", (doc.DocumentNode.SelectSingleNode("//body") ?? doc.DocumentNode).InnerHtml, "</body>" +
 
                                           "</html>");
 
