@@ -36,7 +36,7 @@ namespace Core.Tests
             string rtf = new RtfListTemplate(RtfListType.Numbered).BuildDocumentFromRaw(new[] { "one", "two" });
 
             Assert.True(RtfPlaceholderInserter.IsBalancedBraces(rtf));
-            Assert.Equal(2, rtf.Split(new[] { "\\pard\\plain\\ls7001\\ilvl0" }, StringSplitOptions.None).Length - 1);
+            Assert.Equal(2, rtf.Split(new[] { "\\ls7001\\ilvl0" }, StringSplitOptions.None).Length - 1);
             Assert.Equal("one\r\ntwo", RtfConversionHelper.RtfToPlainText(rtf));
         }
 

@@ -112,7 +112,7 @@ namespace Core.Rtf
 			{
 				// This leveltext has length 2: the level-0 number placeholder followed by a
 				// period, with the bytes matching \levelnumbers \'01.
-				sb.Append("\\leveltext\\'02\\'25\\'31\\'2E\\'00;");
+				sb.Append("\\leveltext\\'02\\'00.;");
 				sb.Append("\\levelnumbers\\'01;");
 			}
 			else
@@ -160,6 +160,8 @@ namespace Core.Rtf
 
 			var sb = new StringBuilder();
 			sb.Append("\\pard\\plain")
+			  .Append("\\f").Append(_fontIndex)
+			  .Append("\\fs").Append(_fontSizeHalfPoints)
 			  .Append("\\ls").Append(_lsId)
 			  .Append("\\ilvl").Append(level)
 			  .Append("\\fi").Append(hang)
