@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace Core.Rtf
 {
@@ -111,7 +112,7 @@ namespace Core.Rtf
 			if (string.IsNullOrEmpty(rtf)) return list;
 
 			// Simple and robust for \par; pairs with ExtractTopLevelFieldGroups when mixing content.
-			var parts = rtf.Split(new[] { @"\par" }, StringSplitOptions.None);
+			var parts = Regex.Split(rtf, @"\\par(?![a-zA-Z])");
 			foreach (var p in parts)
 			{
 				var t = p.Trim();
