@@ -287,7 +287,7 @@ namespace Core.Security.X509
           }
         }
         else if (fileteredCertificates != null &&
-                 fileteredCertificates.Count() == 1)
+                 fileteredCertificates.Count() >= 1)
         {
           result = fileteredCertificates.FirstOrDefault();
         }
