@@ -3,16 +3,17 @@ using System;
 namespace Core.SecurityEnvironment
 {
     /// <summary>
-    /// Only the string constructor passes a message to the base Exception.
+    /// Both constructors pass a message to the base Exception.
     /// </summary>
     public class CustomCodeRuleSecurityException : Exception
     {
         private Exception _ex;
 
         public CustomCodeRuleSecurityException(Exception exception)
+            : base(exception == null ? null : exception.Message, exception)
         {
-            // The wrapped exception is kept in a private field and not passed on as
-            // InnerException, so Message stays the default text.
+            // The wrapped exception is kept in a private field and also passed on as
+            // InnerException, with its message as Message.
             this._ex = exception;
         }
 
