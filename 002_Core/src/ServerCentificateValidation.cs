@@ -248,8 +248,12 @@ namespace Core
                             if (PersistTrustedUrisFromFile(mutableDictionary))
                             {
                                 ServerCentificateValidation.TrustedCertificateUrisInFile = new ReadOnlyDictionary<string, string>(mutableDictionary);
+                                success = true;
                             }
-                            success = true;
+                            else
+                            {
+                                errorMessage = Properties.Resources.ErrorSavingUri;
+                            }
                         }
                         catch (Exception)
                         {
@@ -348,8 +352,13 @@ namespace Core
                         if (PersistTrustedUrisFromFile(mutableDictionary))
                         {
                             ServerCentificateValidation.TrustedCertificateUrisInFile = new ReadOnlyDictionary<string, string>(mutableDictionary);
+                            success = true;
                         }
-                        success = true;
+                        else
+                        {
+                            success = false;
+                            errorMessage = Properties.Resources.ErrorRemoveUris;
+                        }
                     }
                     catch (Exception)
                     {
@@ -431,12 +440,14 @@ namespace Core
             bool success = false;
 
             // Test de desarrollo
+#if DEBUG
             string executingAssembly = System.Reflection.Assembly.GetEntryAssembly()?.Location;
             if (!string.IsNullOrWhiteSpace(executingAssembly) && Path.GetExtension(executingAssembly).ToLowerInvariant() == ".dll")
             {
                 // Estamos ejecutando las pruebas unitarias
                 success = Regex.IsMatch(Path.GetFileNameWithoutExtension(executingAssembly), @".*test.*", RegexOptions.IgnoreCase, Regex.InfiniteMatchTimeout);
             }
+#endif
 
             if (!success)
             {
@@ -447,6 +458,7 @@ namespace Core
                 }
                 else
                 {
+                    success = policyErrors == System.Net.Security.SslPolicyErrors.None;
                     string uriString = null;
 
                     if ((sender != null) && (sender.GetType() == typeof(HttpWebRequest)))
