@@ -128,7 +128,7 @@ namespace Core
             string serialize = Serializer.Serialize(this, excludeDefaultValues: false); //esto garantiza que se serializara todo aunque este a null para que se pueda deserializar
             if (!string.IsNullOrWhiteSpace(serialize))
             {
-                result = Encoding.ASCII.GetBytes(serialize);
+                result = Encoding.UTF8.GetBytes(serialize);
             }
             return result;
         }
@@ -143,7 +143,7 @@ namespace Core
             SesFile result = null;
             if (content != null)
             {
-                string value = Encoding.ASCII.GetString(content);
+                string value = Encoding.UTF8.GetString(content);
                 if(!string.IsNullOrWhiteSpace(value))
                 {
                     result = Serializer.Deserialize<SesFile>(value, null, false);
