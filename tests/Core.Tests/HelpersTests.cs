@@ -47,6 +47,8 @@ namespace Core.Tests
             set[1] = "q";
             Assert.Equal(new[] { "z", "q", "b" }, set);
             Assert.Equal("b", set[2]);
+            set[2] = "z";
+            Assert.Equal(new[] { "q", "z" }, set);
             Assert.True(set.IsProperSubsetOf(new[] { "b", "q", "z", "y" }));
         }
 

@@ -164,7 +164,7 @@ namespace Core.Structures
 
             int containedCount = 0;
             int notContainedCount = 0;
-            foreach (var item in other)
+            foreach (var item in other.Distinct())
             {
                 if (Contains(item))
                 {
@@ -177,7 +177,7 @@ namespace Core.Structures
             }
 
             // Every element of this set must appear in other, and other must hold at least one
-            // extra item. Duplicates in other are counted once per occurrence.
+            // extra item. Duplicates in other are counted once.
             return containedCount == Count && notContainedCount > 0;
         }
 
@@ -189,8 +189,8 @@ namespace Core.Structures
             }
 
             // other is enumerated more than once here, once for the count and again for each
-            // Contains call. Duplicates in other raise its count.
-            int otherCount = other.Count();
+            // Contains call. Duplicates in other are counted once.
+            int otherCount = other.Distinct().Count();
             if (Count <= otherCount)
             {
                 return false;
@@ -274,9 +274,9 @@ namespace Core.Structures
                 throw new ArgumentNullException(OtherCannotBeNull);
             }
 
-            // Equal counts plus every item of other being contained implies equality only when
-            // other has no duplicates.
-            int otherCount = other.Count();
+            // Equal counts plus every item of other being contained implies equality, with
+            // duplicates in other counted once.
+            int otherCount = other.Distinct().Count();
             if (Count != otherCount)
             {
                 return false;
@@ -358,6 +358,7 @@ namespace Core.Structures
 
                 if (index >= 0 && index < Count)
                 {
+                    T old = this[index];
                     if (Contains(value))
                     {
                         // Writing an element onto the slot it already holds leaves the collection
@@ -371,9 +372,8 @@ namespace Core.Structures
                     }
 
                     Insert(index, value);
-                    // After the insert, the element that used to hold this index sits at index +
-                    // 1, which is the one to drop.
-                    if (this[index + 1] is not null) { RemoveAt(index + 1); }
+                    // The element that held this index before the write is the one to drop.
+                    Remove(old);
                 }
                 else
                 {
@@ -388,8 +388,8 @@ namespace Core.Structures
             {
                 if (value is null) { throw new ArgumentNullException(ValueCannotBeNull); }
 
-                // Only the exact type T is accepted; subclasses of T are rejected.
-                if (value.GetType() == typeof(T))
+                // Any value of type T is accepted, including derived types.
+                if (value is T)
                 {
                     this[index] = Conversions.ToGenericParameter<T>(value);
                 }
@@ -593,7 +593,7 @@ namespace Core.Structures
 
         public int Add(object item)
         {
-            if (item is not null && item.GetType() == typeof(T))
+            if (item is not null && item is T)
             {
                 if (Add_Internal(Conversions.ToGenericParameter<T>(item)))
                 {
@@ -614,7 +614,7 @@ namespace Core.Structures
 
         public bool Contains(object item)
         {
-            if (item is not null && item.GetType() == typeof(T))
+            if (item is not null && item is T)
             {
                 return Contains(Conversions.ToGenericParameter<T>(item));
             }
@@ -628,7 +628,7 @@ namespace Core.Structures
 
         public int IndexOf(object item)
         {
-            if (item is not null && item.GetType() == typeof(T))
+            if (item is not null && item is T)
             {
                 return IndexOf(Conversions.ToGenericParameter<T>(item));
             }
@@ -643,7 +643,7 @@ namespace Core.Structures
             if (item is null) { throw new ArgumentNullException(ValueCannotBeNull); }
             RecalculatePositionHashes();
 
-            if (item.GetType() == typeof(T))
+            if (item is T)
             {
                 Insert(index, Conversions.ToGenericParameter<T>(item));
             }
@@ -657,7 +657,7 @@ namespace Core.Structures
         {
             if (item is null) { throw new ArgumentNullException(ValueCannotBeNull); }
 
-            if (item.GetType() == typeof(T))
+            if (item is T)
             {
                 Remove(Conversions.ToGenericParameter<T>(item));
             }
