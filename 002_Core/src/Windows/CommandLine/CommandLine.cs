@@ -3,6 +3,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Security.Principal;
+using System.Threading.Tasks;
 
 namespace Core.Windows.CommandLine
 {
@@ -68,6 +69,8 @@ namespace Core.Windows.CommandLine
             {
                 process = new Process { StartInfo = psInfo };
                 process.Start();
+                Task<string> outputTask = psInfo.RedirectStandardOutput ? Task.Run(() => process.StandardOutput.ReadToEnd()) : null;
+                Task<string> errorTask = psInfo.RedirectStandardError ? Task.Run(() => process.StandardError.ReadToEnd()) : null;
                 process.WaitForExit();
                 try
                 {
@@ -84,7 +87,7 @@ namespace Core.Windows.CommandLine
                 {
                     try
                     {
-                        outputStr = process.StandardOutput.ReadToEnd().Trim();
+                        outputStr = outputTask.Result.Trim();
                     }
                     catch (Exception) //In some situations, this may lead in a exception because redirecting output is not possible.
                     { }
@@ -93,7 +96,7 @@ namespace Core.Windows.CommandLine
                 {
                     try
                     {
-                        errorStr = process.StandardError.ReadToEnd().Trim();
+                        errorStr = errorTask.Result.Trim();
                     }
                     catch (Exception) //In some situations, this may lead in a exception because redirecting error output is not possible.
                     {
