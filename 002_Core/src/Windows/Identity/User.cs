@@ -398,11 +398,18 @@ namespace Core.Windows.Identity
             {
                 res = false;
 
-                SerializableUser user = Core.NewtonsoftSerialization.Serializer.Deserialize<SerializableUser>(serializedContent);
+                SerializableUser user = null;
+                try
+                {
+                    user = Core.NewtonsoftSerialization.Serializer.Deserialize<SerializableUser>(serializedContent);
+                }
+                catch (Exception)
+                {
+                }
 
                 // Culture-sensitive, case-sensitive match. An account name that differs only in
                 // letter case is treated as a different user and triggers a domain lookup.
-                res = string.Compare(user.SecurityContextName, securityContextName, false) == 0;
+                res = user != null && string.Compare(user.SecurityContextName, securityContextName, false) == 0;
 
                 if(res)
                 {
