@@ -97,6 +97,7 @@ namespace Core.Windows.Service
                 {
                     try
                     {
+                        _serviceController.Refresh();
                         // Any status not listed leaves the result as an empty string.
                         switch (_serviceController.Status)
                         {
@@ -141,6 +142,7 @@ namespace Core.Windows.Service
                 {
                     try
                     {
+                        _serviceController.Refresh();
                         status = _serviceController.Status;
                     }
                     catch
@@ -163,6 +165,7 @@ namespace Core.Windows.Service
             {
                 // A service that is already running or starting is reported as a success without
                 // any action.
+                _serviceController.Refresh();
                 retVal = (_serviceController.Status == ServiceControllerStatus.Running ||
                           _serviceController.Status == ServiceControllerStatus.StartPending);
                 if (!retVal)
@@ -224,6 +227,7 @@ namespace Core.Windows.Service
             errorMessage = string.Empty;
             lock (_serviceLock)
             {
+                _serviceController.Refresh();
                 retVal = (_serviceController.Status == ServiceControllerStatus.Stopped ||
                           _serviceController.Status == ServiceControllerStatus.StopPending);
                 if (!retVal)
@@ -339,6 +343,7 @@ namespace Core.Windows.Service
             {
                 // Only the Running status leads to a stop first. A paused or pending service is
                 // sent straight to Start.
+                _serviceController.Refresh();
                 var servicedWasRunning = _serviceController.Status == ServiceControllerStatus.Running;
                 try
                 {
