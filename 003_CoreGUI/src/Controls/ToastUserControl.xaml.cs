@@ -108,7 +108,7 @@ namespace Core.GUI.Controls
             {
                 From = 1,
                 To = 0,
-                Duration = TimeSpan.FromSeconds(Duration.Seconds),
+                Duration = this.Duration,
                 EasingFunction = new CubicEase { EasingMode = EasingMode.EaseInOut },
             };
             // The handler is attached to both the animation and the storyboard, so it can run
