@@ -53,13 +53,16 @@ namespace Core.GUI.Converters
          if (value == null)
             return null;
 
-         // StreamSource is the stream from Convert and is already disposed by then, so this
-         // conversion back depends on the stream still being readable.
+         // StreamSource is the stream from Convert and is already disposed by then; a
+         // MemoryStream still gives its bytes through ToArray after it is disposed.
          if (value is BitmapImage bmp)
          {
             var stream = bmp.StreamSource;
             if (stream == null)
                return null;
+
+            if (stream is MemoryStream source)
+               return System.Convert.ToBase64String(source.ToArray());
 
             if (stream.CanSeek)
                stream.Position = 0;
