@@ -54,7 +54,7 @@ namespace Core.GUI.Converters
 
             if (!String.IsNullOrEmpty(converterName))
             {
-                var theConverter = GetConverter(converterName);
+                var theConverter = GetConverterByAssociatedType(value?.GetType(), converterName) ?? GetConverter(converterName);
                 if (theConverter != null)
                 {
                     converted = theConverter.Convert(value, targetType, parameter, culture);
@@ -86,10 +86,11 @@ namespace Core.GUI.Converters
             if (!_cachedTypes.TryGetValue(name, out converterType))
             {
                 // First tries an exact full-name match in every loaded assembly, newest-loaded
-                // first. If that fails, it takes the first type whose short name contains the
-                // text, so a short name can match an unrelated type. GetTypes can throw on
-                // assemblies that fail to load.
+                // first. If that fails, it prefers a type whose short name equals the text, then the
+                // first type whose short name contains it, so a short name can still match an
+                // unrelated type. GetTypes can throw on assemblies that fail to load.
                 converterType = AppDomain.CurrentDomain.GetAssemblies().Reverse().Select(assembly => assembly.GetType(name)).FirstOrDefault(t => t != null)
+                                 ?? AppDomain.CurrentDomain.GetAssemblies().Reverse().SelectMany(assembly => assembly.GetTypes()).FirstOrDefault(t => t.Name == name)
                                  ?? AppDomain.CurrentDomain.GetAssemblies().Reverse().SelectMany(assembly => assembly.GetTypes()).FirstOrDefault(t => t.Name.Contains(name));
 
                 // Misses are not cached, so an unknown name scans every assembly on each call.
@@ -189,6 +190,10 @@ namespace Core.GUI.Converters
             if (_predefinedConverters != null && typeToConvert != null && converter != null && !String.IsNullOrWhiteSpace(converterNameToShow))
             {
                 var tuple = new Tuple<Type, String>(converter.GetType(), converterNameToShow);
+                if (!_instancedConverters.ContainsKey(tuple.Item1))
+                {
+                    _instancedConverters[tuple.Item1] = converter;
+                }
                 HashSet<Tuple<Type, String>> converterSet = null;
                 if (_predefinedConverters.TryGetValue(typeToConvert, out converterSet))
                 {
