@@ -42,6 +42,7 @@ namespace Core.GUI.CustomUserControls.PrivaraFlowLayoutControl
             {
                 this._FlowLayoutSource = value;
                 base.OnPropertyChanged(nameof(this.FlowLayoutSource));
+                base.OnPropertyChanged(nameof(this.FilteredFlowLayoutSource));
             }
         }
 
