@@ -87,7 +87,7 @@ namespace Core.GUI.CustomUserControls
             );
 
         /// <summary>
-        /// Every text change, including each keystroke in the inner TextBox, drops back to the
+        /// A text change made while the inner TextBox does not hold keyboard focus drops back to the
         /// read-only label. The TextBox binds straight to this property through RelativeSource, so
         /// typing runs this callback too.
         /// </summary>
@@ -97,8 +97,11 @@ namespace Core.GUI.CustomUserControls
             (d as PrivaraTextBoxUserControl).ViewModel.Text = e.NewValue;
 
             // Active do TextBlock
-            (d as PrivaraTextBoxUserControl).ViewModel.TextBoxVisibility = false;
-            (d as PrivaraTextBoxUserControl).ViewModel.TextBlockVisibility = true;
+            if (!(d as PrivaraTextBoxUserControl).IsKeyboardFocusWithin)
+            {
+                (d as PrivaraTextBoxUserControl).ViewModel.TextBoxVisibility = false;
+                (d as PrivaraTextBoxUserControl).ViewModel.TextBlockVisibility = true;
+            }
 
             (d as PrivaraTextBoxUserControl)?.PropertyChanged?.Invoke(d, new PropertyChangedEventArgs("Text"));
         }
@@ -133,8 +136,8 @@ namespace Core.GUI.CustomUserControls
         {
             d.SetValue(IconImageSourceProperty, e.NewValue);
 
-            // Init sets the view model location to None, so an image assigned before IconLocation
-            // is set is stored in the right slot.
+            // Init sets the view model location to Left, so an image assigned before IconLocation
+            // is set is stored in the left slot.
             switch ((d as PrivaraTextBoxUserControl).ViewModel.IconLocation)
             {
                 case IconLocationEnum.Left:
@@ -439,17 +442,19 @@ namespace Core.GUI.CustomUserControls
             });
 
             #region Icon and ErrorIcon
-            // Both icons start hidden and their locations start at None. Registered defaults (Left
-            // and Right) do not raise change callbacks, so icons show only once a location is set
-            // explicitly.
-            ViewModel.LeftIconVisibility = false;
+            // Registered defaults (Left and Right) do not raise change callbacks, so the view model
+            // starts from those defaults and from the default icon image.
+            ViewModel.LeftIconVisibility = true;
             ViewModel.LeftErrorIconVisibility = false;
 
             ViewModel.RightIconVisibility = false;
-            ViewModel.RightErrorIconVisibility = false;
+            ViewModel.RightErrorIconVisibility = true;
 
-            ViewModel.IconLocation = IconLocationEnum.None;
-            ViewModel.ErrorIconLocation = IconLocationEnum.None;
+            ViewModel.IconLocation = IconLocationEnum.Left;
+            ViewModel.ErrorIconLocation = IconLocationEnum.Right;
+
+            ViewModel.LeftIconImageSource = IconImageSource;
+            ViewModel.RightIconImageSource = IconImageSource;
             #endregion
         }
 
