@@ -101,21 +101,26 @@ namespace Core.GUI.Dispatching
 				{
 					inputManager.PreProcessInput += Current_PreProcessInput;
 				}
-				DoEvents(dispatcher, DispatcherPriority.Background);
-				worker.RunWorkerAsync(argument);
-				// Keeps pumping until the worker, including its RunWorkerCompleted handler on this
-				// thread, finishes; meanwhile every input event is cancelled unless visual
-				// interaction is allowed.
-				while (worker.IsBusy)
+				try
 				{
 					DoEvents(dispatcher, DispatcherPriority.Background);
+					worker.RunWorkerAsync(argument);
+					// Keeps pumping until the worker, including its RunWorkerCompleted handler on this
+					// thread, finishes; meanwhile every input event is cancelled unless visual
+					// interaction is allowed.
+					while (worker.IsBusy)
+					{
+						DoEvents(dispatcher, DispatcherPriority.Background);
+					}
 				}
-
-				if (!allowVisualInteraction)//enable back visual interactions
+				finally
 				{
-					// The handler must be removed on completion, or all input to the application
-					// stays blocked; an exception from DoEvents above would skip this.
-					inputManager.PreProcessInput -= Current_PreProcessInput;
+					if (!allowVisualInteraction)//enable back visual interactions
+					{
+						// The handler must be removed on completion, or all input to the application
+						// stays blocked; this also runs when the pumping above throws.
+						inputManager.PreProcessInput -= Current_PreProcessInput;
+					}
 				}
 				DoEvents(dispatcher, DispatcherPriority.Background);
 
