@@ -231,14 +231,14 @@ namespace Core.GUI.Extensions
           var document = new FlowDocument();
           TextRange textRange = new(document.ContentStart, document.ContentEnd);
           // The text becomes bytes in the system default code page before it is loaded.
-          sourceByteStream = new System.IO.MemoryStream(Encoding.Default.GetBytes(htmlText));
+          sourceByteStream = new System.IO.MemoryStream(Encoding.Default.GetBytes(isRTF ? htmlText : htmlText.GetRtfTextFromHtml()));
           if (isRTF)
           {
             textRange.Load(sourceByteStream, DataFormats.Rtf);
           }
           else
           {
-            textRange.Load(sourceByteStream, DataFormats.Html);
+            textRange.Load(sourceByteStream, DataFormats.Rtf);
           }
 
           //Escribimos la información de la FlowDocument de entrada en un stream de tipo XamlPackage
