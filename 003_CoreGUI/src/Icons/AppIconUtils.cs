@@ -43,10 +43,10 @@ namespace Core.GUI.Icons
                         {
                             asm = Assembly.GetExecutingAssembly();
                         }
-                        if (asm != null)
+                        if (asm != null && !string.IsNullOrEmpty(asm.Location))
                         {
-                            // An empty Location, as for an assembly loaded from bytes, makes
-                            // extraction fail; null is then cached again and retried on the next
+                            // An empty Location, as for an assembly loaded from bytes, skips
+                            // extraction; null is then cached again and retried on the next
                             // call.
                             _icon = Icon.ExtractAssociatedIcon(asm.Location);
                         }
