@@ -97,7 +97,15 @@ namespace Core.GUI.Icons
             if (value != null)
             {
                 //If initial source is an URI (wether it already was in inpt, or it was convertet by std UriConverter
-                Uri initialSourceUri = value is Uri uri ? uri : (_uriTypeConverter.CanConvertFrom(value.GetType())) ? _uriTypeConverter.ConvertFrom(value) as Uri : null;
+                Uri initialSourceUri;
+                try
+                {
+                    initialSourceUri = value is Uri uri ? uri : (_uriTypeConverter.CanConvertFrom(value.GetType())) ? _uriTypeConverter.ConvertFrom(value) as Uri : null;
+                }
+                catch
+                {
+                    initialSourceUri = null;
+                }
                 // Values of types the UriTypeConverter cannot convert from give null.
                 if (initialSourceUri != null)
                 {
