@@ -13,7 +13,7 @@ namespace Core.GUI.MVVM.Commands
 		{
 		}
 
-		public override bool CanExecute(object parameter) => base.CanExecute(parameter);
+		public override bool CanExecute(object parameter) => base.CanExecute(parameter ?? Window);
 
 		/// <summary>
 		/// A null parameter falls back to the window given in the constructor; with the
