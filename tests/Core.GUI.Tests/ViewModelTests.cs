@@ -49,6 +49,9 @@ namespace Core.GUI.Tests
             Assert.False(viewModel.HasChanged());
             viewModel.Count = 2;
             Assert.True(viewModel.HasChanged());
+            viewModel.Count = 1;
+            viewModel.Tags = null;
+            Assert.True(viewModel.HasChanged());
         }
 
         [Fact]

@@ -221,7 +221,7 @@ namespace Core.GUI.MVVM.ViewModels
                                 additionalGetValueTimer.Start();
                                 // The stored value is read back as the current type, so string
                                 // snapshots of collections meet string current values.
-                                var obj1 = _initialViewModelSerializationInfo.GetValue(pi.Name, classType);
+                                var obj1 = _initialViewModelSerializationInfo.GetValue(pi.Name, obj2 == null ? typeof(object) : classType);
                                 additionalGetValueTimer.Stop();
                                 // A property that is null both before and after counts as
                                 // unchanged.
