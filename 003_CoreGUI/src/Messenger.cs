@@ -220,8 +220,8 @@ namespace Core.GUI
                 messageBoxWindow.ShowDialog();
 
                 // Result stays null when the dialog is closed without pressing a button, for
-                // example with the title bar close box. That case is reported as None.
-                result = (MessageBoxResult)(messageBoxWindow.Result != null ? messageBoxWindow.Result : MessageBoxResult.None);
+                // example with the title bar close box. That case is reported as defaultResult.
+                result = (MessageBoxResult)(messageBoxWindow.Result != null ? messageBoxWindow.Result : defaultResult);
             }
 
             return result;
