@@ -63,6 +63,10 @@ namespace Core.GUI.UriTrustChecker
         public static bool? TrustInUri(Uri uri)
         {
             bool? trustUri = default;
+            if (uri != null && !uri.IsAbsoluteUri)
+            {
+                uri = Uri.TryCreate(Uri.UriSchemeHttps + Uri.SchemeDelimiter + uri.OriginalString, UriKind.Absolute, out Uri absoluteUri) ? absoluteUri : null;
+            }
             if (uri != null)
             {
                 MessageBoxResult result = Messenger.ShowMessage(
