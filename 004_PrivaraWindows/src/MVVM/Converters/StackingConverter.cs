@@ -44,7 +44,7 @@ namespace Privara.Windows.MVVM.Converters
                 {
                     var converter  = Converters.ElementAt(i);
                     var targetType2 = TargetTypes.ElementAt(i).getType();
-                    result = converter.Convert(result, targetType2, parameter, culture);
+                    result = converter.ConvertBack(result, targetType2, parameter, culture);
                 }
             }
             return result;
