@@ -211,6 +211,10 @@ namespace Privara.Windows.MVVM.ViewModels
                                     thisVal = JsonConvert.SerializeObject(thisVal);
                                     serializedAsType = typeof(string);
                                 }
+                                else if (thisVal == null && propInfo.PropertyType != typeof(string) && typeof(System.Collections.IEnumerable).IsAssignableFrom(propInfo.PropertyType))
+                                {
+                                    serializedAsType = typeof(string);
+                                }
 
                                 getOldValueTimer.Start();
                                 // A property missing from the baseline throws here. The catch
