@@ -88,6 +88,8 @@ namespace Core.Tests
             // Superscript two on both sides: each side must be normalised, not only the first.
             Assert.True(new StringEqualityComparer { Normalize = true }.Equals("\u00B22", "2\u00B2"));
             Assert.False(new StringEqualityComparer().Equals("\u00B22", "2\u00B2"));
+            // Circled ten decomposes to two characters.
+            Assert.True(new StringEqualityComparer { Normalize = true }.Equals("\u2469", "10"));
         }
 
         [Fact]
