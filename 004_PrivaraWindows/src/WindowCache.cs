@@ -11,7 +11,7 @@ namespace Privara.Windows
     /// </summary>
     public class WindowCache
     {
-        private readonly Dictionary<Thread, Stack<Window>> _threadToComponentToImagePathToImageCache;
+        private readonly Dictionary<Thread, Stack<Window>> _threadToWindowStack;
         private static WindowCache _windowCache = null;
         private static readonly object newLock = new object();
 
@@ -50,11 +50,11 @@ namespace Privara.Windows
 
             // Stacks belonging to finished threads are removed on every access, so the dictionary
             // does not grow with dead threads.
-            lock (this._threadToComponentToImagePathToImageCache)
+            lock (this._threadToWindowStack)
             {
                 List<Thread> deadThreads = new List<Thread>();
 
-                foreach (Thread thread in this._threadToComponentToImagePathToImageCache.Keys)
+                foreach (Thread thread in this._threadToWindowStack.Keys)
                 {
                     if (!thread.IsAlive)
                     {
@@ -66,20 +66,20 @@ namespace Privara.Windows
                 {
                     foreach (Thread deadThread in deadThreads)
                     {
-                        this._threadToComponentToImagePathToImageCache.Remove(deadThread);
+                        this._threadToWindowStack.Remove(deadThread);
                     }
                 }
 
                 // Each thread gets its own stack, so windows on other UI threads are never
                 // returned.
-                if (this._threadToComponentToImagePathToImageCache.ContainsKey(Thread.CurrentThread))
+                if (this._threadToWindowStack.ContainsKey(Thread.CurrentThread))
                 {
-                    stack = this._threadToComponentToImagePathToImageCache[Thread.CurrentThread];
+                    stack = this._threadToWindowStack[Thread.CurrentThread];
                 }
                 else
                 {
                     stack = new Stack<Window>();
-                    this._threadToComponentToImagePathToImageCache.Add(Thread.CurrentThread, stack);
+                    this._threadToWindowStack.Add(Thread.CurrentThread, stack);
                 }
             }
 
@@ -91,7 +91,7 @@ namespace Privara.Windows
         /// </summary>
         private WindowCache()
         {
-            this._threadToComponentToImagePathToImageCache = new Dictionary<Thread, Stack<Window>>(); 
+            this._threadToWindowStack = new Dictionary<Thread, Stack<Window>>(); 
         }
 
         /// <summary>

@@ -88,12 +88,12 @@ namespace ProxyManager.Bll
         {
             var returnValue = new ObservableCollection<ADRule>();
             
-            var ob = ReadRulesConfig();
+            var serializedRules = ReadRulesConfig();
             try
             {
-                var dataOb = DeserializeRules(Serializer.Deserialize<string>(ob, null, false));
-                if(dataOb != null)
-                    returnValue = dataOb;
+                var rules = DeserializeRules(Serializer.Deserialize<string>(serializedRules, null, false));
+                if(rules != null)
+                    returnValue = rules;
             }
             catch
             { }

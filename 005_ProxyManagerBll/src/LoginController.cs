@@ -125,17 +125,17 @@ namespace ProxyManager.Bll
 
         private static List<Login> GetValidLogins()
         {
-            var username = Properties.Settings.ReadSetting("DefaultToken");
+            var defaultLoginJson = Properties.Settings.ReadSetting("DefaultToken");
 
-            if(string.IsNullOrWhiteSpace(username))
+            if(string.IsNullOrWhiteSpace(defaultLoginJson))
             {
                 throw new ArgumentNullException(Properties.Resources.MissingDefaultUser, Properties.Resources.ERROR_DefaultUSerDataTouched);
             }
 
-            username = HybridService.GetInstance().DecryptText(username, KeyDataValues26.token1, KeyDataValues26.token2, KeyDataValues26.token3);
-            var default_UN = new List<Login>() { JsonConvert.DeserializeObject<Login>(username) };
-            if (default_UN?.FirstOrDefault() != null)
-                default_UN.FirstOrDefault().IsDefaultLogin = true;
+            defaultLoginJson = HybridService.GetInstance().DecryptText(defaultLoginJson, KeyDataValues26.token1, KeyDataValues26.token2, KeyDataValues26.token3);
+            var validLogins = new List<Login>() { JsonConvert.DeserializeObject<Login>(defaultLoginJson) };
+            if (validLogins?.FirstOrDefault() != null)
+                validLogins.FirstOrDefault().IsDefaultLogin = true;
             var data = Properties.Settings.ReadSetting("ValidLoginsSerialized");
             if (!string.IsNullOrWhiteSpace(data))
             {
@@ -148,18 +148,18 @@ namespace ProxyManager.Bll
                 logins = JsonConvert.DeserializeObject<string[]>(data).Select(l => JsonConvert.DeserializeObject<Login>(HybridService.GetInstance().DecryptText(l, KeyDataValues26.token1, KeyDataValues26.token2, KeyDataValues26.token3))).ToArray();
                 if(logins != null && logins.Count() > 0)
                 {
-                    default_UN.Clear();
-                    default_UN.AddRange(logins);
+                    validLogins.Clear();
+                    validLogins.AddRange(logins);
                 }
             }
             else
             {
-                SaveLogins(default_UN);
+                SaveLogins(validLogins);
             }
 
 
 
-            return default_UN;
+            return validLogins;
         }
 
         public static ObservableCollection<ILogin> GetLogins()

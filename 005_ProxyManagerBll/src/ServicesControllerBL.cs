@@ -63,10 +63,10 @@ namespace ProxyManager.Bll
                 // this folder; CopyFolder first wipes any existing folder with the same name.
                 CopyFolder(InstallTemplateFolder, serviceInstallFolder);
 
-                var folder = Path.Combine(serviceInstallFolder, ServiceExeName);
+                var serviceExePath = Path.Combine(serviceInstallFolder, ServiceExeName);
                 // Created disabled, so it cannot start until configured; the settings file copied
                 // from the template is then overwritten below.
-                var service = ServiceManagement.CreateService(serviceName, string.Format(FormatDeployService, folder), null, Core.Windows.Service.ServiceType.Own, ServiceStartType.Disabled, ServiceStartErrorSeverity.Normal, PrivaraProxyManagerGroupKey, null, null, description: serviceDescription);
+                var service = ServiceManagement.CreateService(serviceName, string.Format(FormatDeployService, serviceExePath), null, Core.Windows.Service.ServiceType.Own, ServiceStartType.Disabled, ServiceStartErrorSeverity.Normal, PrivaraProxyManagerGroupKey, null, null, description: serviceDescription);
                 if (service == null)
                 {
                     errorMessage = "Service could not be created";

@@ -134,9 +134,9 @@ namespace Privara.Windows.Resources
             get
             {
                 // The icon entry must be an Image element; any other type gives null.
-                if (this["TraceabilityStudio_Icon"] is System.Windows.Controls.Image textImage)
+                if (this["TraceabilityStudio_Icon"] is System.Windows.Controls.Image image)
                 {
-                    return textImage.Source;
+                    return image.Source;
                 }
 
                 return null;
@@ -148,9 +148,9 @@ namespace Privara.Windows.Resources
         {
             get
             {
-                if (this["TraceabilityStudio_Logo"] is System.Windows.Controls.Image textImage)
+                if (this["TraceabilityStudio_Logo"] is System.Windows.Controls.Image image)
                 {
-                    return textImage.Source;
+                    return image.Source;
                 }
 
                 return null;

@@ -728,9 +728,9 @@ namespace Privara.Windows.Resources
             {
                 // Icons are stored as Image elements, not bare ImageSource entries, so the Source
                 // is unwrapped here. An entry of any other type yields null.
-                if (this["VnVStudio_Icon"] is System.Windows.Controls.Image textImage)
+                if (this["VnVStudio_Icon"] is System.Windows.Controls.Image image)
                 {
-                    return textImage.Source;
+                    return image.Source;
                 }
 
                 return null;
@@ -744,9 +744,9 @@ namespace Privara.Windows.Resources
             {
                 // The white variant is looked up under its own key and gets no fallback to the
                 // normal icon.
-                if (this["VnVStudio_Icon_White"] is System.Windows.Controls.Image textImage)
+                if (this["VnVStudio_Icon_White"] is System.Windows.Controls.Image image)
                 {
-                    return textImage.Source;
+                    return image.Source;
                 }
 
                 return null;
@@ -759,9 +759,9 @@ namespace Privara.Windows.Resources
             get
             {
                 // The logo is unwrapped from an Image element in the same way as the icons.
-                if (this["VnVStudio_Logo"] is System.Windows.Controls.Image textImage)
+                if (this["VnVStudio_Logo"] is System.Windows.Controls.Image image)
                 {
-                    return textImage.Source;
+                    return image.Source;
                 }
 
                 return null;
