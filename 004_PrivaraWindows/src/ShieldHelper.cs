@@ -97,9 +97,9 @@ namespace Privara.Windows
             public Int32 iSysIconIndex;
             public Int32 iIcon;
             /// <summary>
-            /// SizeConst must match MAX_PATH, 260, for the struct size to line up.
+            /// SizeConst must match MAX_PATH for the struct size to line up.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MAX_PATH)]
             public string szPath;
         }
 

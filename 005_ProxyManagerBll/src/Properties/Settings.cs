@@ -16,13 +16,13 @@ namespace ProxyManager.Bll.Properties
         public static readonly Settings Default = Singleton<Settings>.Instance;
 
         private const string STR_SQLServer_Db_Name = "SQLServer_Db_Name";
-        private const string STR_Test = "Rqa Quality Analyzer v17.1 (English) - Test";
+        private const string STR_Default_SQLServer_Db_Name = "Rqa Quality Analyzer v17.1 (English) - Test";
         private const string STR_MySQL_Db_Name = "MySQL_Db_Name";
-        private const string STR_Test1 = "rqa quality analyzer v17.1 (english) - test";
+        private const string STR_Default_MySQL_Db_Name = "rqa quality analyzer v17.1 (english) - test";
         private const string STR_SQLServer_Password = "SQLServer_Password";
-        private const string STR_2014 = "<sqlserver-password>";
+        private const string STR_Default_SQLServer_Password = "<sqlserver-password>";
         private const string STR_MySQL_Password = "MySQL_Password";
-        private const string STR_20141 = "<mysql-password>";
+        private const string STR_Default_MySQL_Password = "<mysql-password>";
         private const string STR_SQLServer_Server = "SQLServer_Server";
         private const string STR_SQLEXPRESS2008 = "db-server.example\\SQLEXPRESS2008";
         private const string STR_SQLServer_User = "SQLServer_User";
@@ -32,7 +32,7 @@ namespace ProxyManager.Bll.Properties
         private const string STR_MySQL_Port = "MySQL_Port";
         private const string STR_25003 = "25003";
         private const string STR_MySQL_Server = "MySQL_Server";
-        private const string STR_Local = "db-server.example";
+        private const string STR_Default_MySQL_Server = "db-server.example";
         private const string STR_MySQL_User = "MySQL_User";
         private const string STR_Access_Port = "Access_Port";
         private const string STR_25001 = "25001";
@@ -47,8 +47,8 @@ namespace ProxyManager.Bll.Properties
             {
                 // AddAppSettings never overwrites, so a value edited in the config file wins over
                 // the default.
-                AddAppSettings(STR_SQLServer_Db_Name, STR_Test);
-                return (string)ReadSetting(STR_SQLServer_Db_Name);
+                AddAppSettings(STR_SQLServer_Db_Name, STR_Default_SQLServer_Db_Name);
+                return ReadSetting(STR_SQLServer_Db_Name);
             }
         }
 
@@ -56,8 +56,8 @@ namespace ProxyManager.Bll.Properties
         {
             get
             {
-                AddAppSettings(STR_MySQL_Db_Name, STR_Test1);
-                return (string)ReadSetting(STR_MySQL_Db_Name);
+                AddAppSettings(STR_MySQL_Db_Name, STR_Default_MySQL_Db_Name);
+                return ReadSetting(STR_MySQL_Db_Name);
             }
         }
 
@@ -65,8 +65,8 @@ namespace ProxyManager.Bll.Properties
         {
             get
             {
-                AddAppSettings(STR_SQLServer_Password, STR_2014);
-                return (string)ReadSetting(STR_SQLServer_Password);
+                AddAppSettings(STR_SQLServer_Password, STR_Default_SQLServer_Password);
+                return ReadSetting(STR_SQLServer_Password);
             }
         }
 
@@ -74,8 +74,8 @@ namespace ProxyManager.Bll.Properties
         {
             get
             {
-                AddAppSettings(STR_MySQL_Password, STR_20141);
-                return (string)ReadSetting(STR_MySQL_Password);
+                AddAppSettings(STR_MySQL_Password, STR_Default_MySQL_Password);
+                return ReadSetting(STR_MySQL_Password);
             }
         }
 
@@ -84,7 +84,7 @@ namespace ProxyManager.Bll.Properties
             get
             {
                 AddAppSettings(STR_SQLServer_Server, STR_SQLEXPRESS2008);
-                return (string)ReadSetting(STR_SQLServer_Server);
+                return ReadSetting(STR_SQLServer_Server);
             }
         }
 
@@ -93,7 +93,7 @@ namespace ProxyManager.Bll.Properties
             get
             {
                 AddAppSettings(STR_SQLServer_User, STR_Tester);
-                return (string)ReadSetting(STR_SQLServer_User);
+                return ReadSetting(STR_SQLServer_User);
             }
         }
 
@@ -102,7 +102,7 @@ namespace ProxyManager.Bll.Properties
             get
             {
                 AddAppSettings(STR_SQLServer_Port, STR_25002);
-                return (string)ReadSetting(STR_SQLServer_Port);
+                return ReadSetting(STR_SQLServer_Port);
             }
         }
 
@@ -111,7 +111,7 @@ namespace ProxyManager.Bll.Properties
             get
             {
                 AddAppSettings(STR_MySQL_Port, STR_25003);
-                return (string)ReadSetting(STR_MySQL_Port);
+                return ReadSetting(STR_MySQL_Port);
             }
         }
 
@@ -120,8 +120,8 @@ namespace ProxyManager.Bll.Properties
         {
             get
             {
-                AddAppSettings(STR_MySQL_Server, STR_Local);
-                return (string)ReadSetting(STR_MySQL_Server);
+                AddAppSettings(STR_MySQL_Server, STR_Default_MySQL_Server);
+                return ReadSetting(STR_MySQL_Server);
             }
         }
 
@@ -130,7 +130,7 @@ namespace ProxyManager.Bll.Properties
             get
             {
                 AddAppSettings(STR_MySQL_User, STR_Tester);
-                return (string)ReadSetting(STR_MySQL_User);
+                return ReadSetting(STR_MySQL_User);
             }
         }
 
@@ -139,7 +139,7 @@ namespace ProxyManager.Bll.Properties
             get
             {
                 AddAppSettings(STR_Access_Port, STR_25001);
-                return (string)ReadSetting(STR_Access_Port);
+                return ReadSetting(STR_Access_Port);
             }
         }
 
@@ -150,7 +150,7 @@ namespace ProxyManager.Bll.Properties
                 // The Access defaults are empty strings, so the key is created with an empty
                 // value.
                 AddAppSettings(STR_Access_Db_Name, string.Empty);
-                return (string)ReadSetting(STR_Access_Db_Name);
+                return ReadSetting(STR_Access_Db_Name);
             }
         }
 
@@ -159,7 +159,7 @@ namespace ProxyManager.Bll.Properties
             get
             {
                 AddAppSettings(STR_Access_Password, string.Empty);
-                return (string)ReadSetting(STR_Access_Password);
+                return ReadSetting(STR_Access_Password);
             }
         }
 
@@ -168,7 +168,7 @@ namespace ProxyManager.Bll.Properties
             get
             {
                 AddAppSettings(STR_Access_Server, string.Empty);
-                return (string)ReadSetting(STR_Access_Server);
+                return ReadSetting(STR_Access_Server);
             }
         }
 
@@ -177,7 +177,7 @@ namespace ProxyManager.Bll.Properties
             get
             {
                 AddAppSettings(STR_Access_User, string.Empty);
-                return (string)ReadSetting(STR_Access_User);
+                return ReadSetting(STR_Access_User);
             }
         }
 
@@ -249,10 +249,7 @@ namespace ProxyManager.Bll.Properties
             {
                 var configFile = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
                 var settings = configFile.AppSettings.Settings;
-                string readValue = settings[key].Value;
-                if (readValue == null)
-                    readValue = null;
-                result = readValue;
+                result = settings[key].Value;
             }
             catch (Exception exception)
             {

@@ -85,7 +85,6 @@ namespace Privara.Windows.Licensing.UI.LicenseBorrowing
                // connection error no minimum is computed, so the date range and Borrow button are
                // left as they were.
                var first = licenses.FirstOrDefault();
-               var maxBorrowHours = first.MaxBorrowHours;
                var errorCode = first.ErrorCode;
 
                if (0 != errorCode && FlexErrorCodes.IsServerConnectionError(errorCode))
@@ -129,18 +128,18 @@ namespace Privara.Windows.Licensing.UI.LicenseBorrowing
                // earliest expiration is five days out, the day before it (four days out) is later,
                // so the hour limit wins. The earlier of the two bounds always becomes the last
                // pickable date.
-               var maxBorrowHours = DateTime.Today.AddHours(minMaxBorrowHours.Value - 1);
+               var lastBorrowDate = DateTime.Today.AddHours(minMaxBorrowHours.Value - 1);
                if(minExpirationDate.HasValue)
                {
                   // Moves the expiration back one day so a borrow never runs up to the day a
                   // license expires.
                   minExpirationDate = minExpirationDate.Value.AddDays(-1);
-                  if (minExpirationDate <= maxBorrowHours)
+                  if (minExpirationDate <= lastBorrowDate)
                   {
-                     maxBorrowHours = minExpirationDate.Value;
+                     lastBorrowDate = minExpirationDate.Value;
                   }
                }
-               this.datePickerEndBorrowing.DisplayDateEnd = maxBorrowHours;
+               this.datePickerEndBorrowing.DisplayDateEnd = lastBorrowDate;
             }
          }
 
