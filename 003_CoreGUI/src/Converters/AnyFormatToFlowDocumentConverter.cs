@@ -38,7 +38,7 @@ namespace Core.GUI.Converters
                     {
                         try
                         {
-                            returnedObject = FlowDocumentExtensions.CreateFlowDocumentFromRtfText(FlowDocumentExtensions.GetRtfTextFromOpenXamlString(text, true), 5, null);
+                            returnedObject = FlowDocumentExtensions.CreateFlowDocumentFromRtfText(FlowDocumentExtensions.GetRtfTextFromWordML(text, true), 5, null);
                         }
                         catch { }
                     }

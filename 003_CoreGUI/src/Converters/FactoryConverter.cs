@@ -15,7 +15,7 @@ namespace Core.GUI.Converters
     /// </summary>
     public class FactoryConverter : IFactoryConverter
     {
-        private const String InstancePropertyName = "Instance";
+        private const String InstanceFieldName = "Instance";
         /// <summary>
         /// Holds display names for converters per source type. The names come from resources, so
         /// they follow the UI culture at the time the type is first initialized.
@@ -126,10 +126,10 @@ namespace Core.GUI.Converters
             // field if one exists.
             if (converterType != null && !_instancedConverters.TryGetValue(converterType, out converter))
             {
-                var instancedConverter = GetInstanceFieldInfoByType(converterType);
-                if (instancedConverter != null)
+                var instanceField = GetInstanceFieldInfoByType(converterType);
+                if (instanceField != null)
                 {
-                    converter = (IValueConverter)instancedConverter.GetValue(converterType);
+                    converter = (IValueConverter)instanceField.GetValue(converterType);
                 }
                 else
                 {
@@ -150,31 +150,31 @@ namespace Core.GUI.Converters
 
         private static System.Reflection.FieldInfo GetInstanceFieldInfoByType(Type converterType)
         {
-            FieldInfo constructor = null;
+            FieldInfo instanceField = null;
             if (converterType != null)
             {
-                constructor = converterType.GetField(InstancePropertyName, BindingFlags.Public | BindingFlags.Static);
-                if (constructor != null && !IsValidConverterType(constructor.ReflectedType))
+                instanceField = converterType.GetField(InstanceFieldName, BindingFlags.Public | BindingFlags.Static);
+                if (instanceField != null && !IsValidConverterType(instanceField.ReflectedType))
                 {
-                    constructor = null;
+                    instanceField = null;
                 }
             }
 
-            return constructor;
+            return instanceField;
         }
 
-        private static Boolean IsValidConverterType(Type cellRendererType)
+        private static Boolean IsValidConverterType(Type converterType)
         {
             Boolean result = false;
 
-            if (cellRendererType != null)
+            if (converterType != null)
             {
-                var interfaces = cellRendererType.GetInterfaces();
+                var interfaces = converterType.GetInterfaces();
                 if (interfaces != null && interfaces.Length > 0)
                 {
                     // Compares interface full names, ignoring case, instead of type identity, so
                     // an IValueConverter loaded from another assembly copy still counts.
-                    result = interfaces.Cast<Type>().Where(implementedInterface => String.Compare(implementedInterface.FullName, typeof(IValueConverter).FullName, true) == 0).Count() > 0;
+                    result = interfaces.Where(implementedInterface => String.Compare(implementedInterface.FullName, typeof(IValueConverter).FullName, true) == 0).Count() > 0;
                 }
             }
 

@@ -92,9 +92,9 @@ namespace Core.GUI.Extensions
     /// <summary>
     /// Load errors propagate to the caller here.
     /// </summary>
-    public static string GetRtfTextFromOpenXaml(this byte[] result, bool cleanUp = false)
+    public static string GetRtfTextFromOpenXml(this byte[] result, bool cleanUp = false)
     {
-      RichDocument.OpenXmlBytes = (byte[])result;
+      RichDocument.OpenXmlBytes = result;
 
       string resultformated = RichDocument.RtfText;
       if (cleanUp)
@@ -116,7 +116,7 @@ namespace Core.GUI.Extensions
     /// A null document or a load failure (which is logged) returns null, and the cleanup then does
     /// nothing.
     /// </summary>
-    public static string GetRtfTextFromOpenXaml(this Document richDocument, byte[] result, bool cleanUp = false)
+    public static string GetRtfTextFromOpenXml(this Document richDocument, byte[] result, bool cleanUp = false)
     {
       string resultformated = null;
 
@@ -124,13 +124,13 @@ namespace Core.GUI.Extensions
       {
         try
         {
-          richDocument.OpenXmlBytes = (byte[])result;
+          richDocument.OpenXmlBytes = result;
 
           resultformated = richDocument.RtfText;
         }
         catch (Exception ex)
         {
-          CoreLog.GetInstance().WriteEntry("Error processing Rtf content in " + nameof(GetRtfTextFromOpenXaml) + " " + result);
+          CoreLog.GetInstance().WriteEntry("Error processing Rtf content in " + nameof(GetRtfTextFromOpenXml) + " " + result);
           CoreLog.GetInstance().WriteException(ex);
         }
       }
@@ -153,7 +153,7 @@ namespace Core.GUI.Extensions
     /// <summary>
     /// Any load failure is swallowed and yields an empty string.
     /// </summary>
-    public static string GetRtfTextFromOpenXamlString(this string result, bool cleanUp = false)
+    public static string GetRtfTextFromWordML(this string result, bool cleanUp = false)
     {
       string resultformated = string.Empty;
       try
@@ -184,7 +184,7 @@ namespace Core.GUI.Extensions
     /// Load errors propagate to the caller. The finally block still runs the cleanup on whatever
     /// text was read.
     /// </summary>
-    public static string GetRtfTextFromOpenXamlString(this Document richDocument, string result, bool cleanUp = false)
+    public static string GetRtfTextFromWordML(this Document richDocument, string result, bool cleanUp = false)
     {
       string resultformated = string.Empty;
 
@@ -285,7 +285,7 @@ namespace Core.GUI.Extensions
             // Blank ones get their oversized fonts shrunk instead.
             if (!string.IsNullOrWhiteSpace(s))
             {
-              flowDocument.PreviewMouseLeftButtonDown += RTFToFlowDocConverter_PreviewMouseLeftButtonDown;
+              flowDocument.PreviewMouseLeftButtonDown += FlowDocument_PreviewMouseLeftButtonDown;
               flowDocument.ToolTip = s.Trim();
               SubscribeToAllHyperlinks(flowDocument);
             }
@@ -355,7 +355,7 @@ namespace Core.GUI.Extensions
             string s = new TextRange(flowDocument.ContentStart, flowDocument.ContentEnd).Text;
             if (!string.IsNullOrWhiteSpace(s))
             {
-              flowDocument.PreviewMouseLeftButtonDown += RTFToFlowDocConverter_PreviewMouseLeftButtonDown;
+              flowDocument.PreviewMouseLeftButtonDown += FlowDocument_PreviewMouseLeftButtonDown;
               flowDocument.ToolTip = s.Trim();
 
               SubscribeToAllHyperlinks(flowDocument);
@@ -393,8 +393,8 @@ namespace Core.GUI.Extensions
       {
         foreach (Section section in flowDocument.Blocks.Where(b => b is Section))
         {
-          var inlines = section.Blocks.Where(p => p is Paragraph);
-          foreach (Paragraph paragraph in inlines)
+          var paragraphs = section.Blocks.Where(p => p is Paragraph);
+          foreach (Paragraph paragraph in paragraphs)
           {
             paragraph.FontSize = value;
           }
@@ -467,14 +467,14 @@ namespace Core.GUI.Extensions
     /// <summary>
     /// Clears any application-wide cursor override when the document is clicked.
     /// </summary>
-    private static void RTFToFlowDocConverter_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+    private static void FlowDocument_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
     {
       Mouse.OverrideCursor = null;
     }
 
     private static void SubscribeToAllHyperlinks(FlowDocument flowDocument)
     {
-      foreach (Hyperlink hyperlink in GetVisuals(flowDocument).OfType<Hyperlink>())
+      foreach (Hyperlink hyperlink in GetLogicalDescendants(flowDocument).OfType<Hyperlink>())
       {
         hyperlink.RequestNavigate += LinkRequestNavigate;
       }
@@ -484,12 +484,12 @@ namespace Core.GUI.Extensions
     /// Depth-first, parent before children, over the logical tree, so links nested inside
     /// paragraphs are reached. String children are skipped.
     /// </summary>
-    private static IEnumerable<DependencyObject> GetVisuals(DependencyObject root)
+    private static IEnumerable<DependencyObject> GetLogicalDescendants(DependencyObject root)
     {
       foreach (DependencyObject child in LogicalTreeHelper.GetChildren(root).OfType<DependencyObject>())
       {
         yield return child;
-        foreach (DependencyObject descendants in GetVisuals(child))
+        foreach (DependencyObject descendants in GetLogicalDescendants(child))
           yield return descendants;
       }
     }

@@ -166,12 +166,11 @@ namespace Core.GUI.Icons
 
             if (!string.IsNullOrWhiteSpace(valueAsString))
             {
-                // sizeWasNull stays true only when the caller supplied a size. Only then is the
-                // sized icon lookup below tried.
-                bool sizeWasNull = true;
+                // Only when the caller supplied a size is the sized icon lookup below tried.
+                bool sizeWasGiven = true;
                 if (!size.HasValue)
                 {
-                    sizeWasNull = false;
+                    sizeWasGiven = false;
                     size = int.MinValue;
                 }
                 //If cache not ok
@@ -194,9 +193,9 @@ namespace Core.GUI.Icons
                                     {
                                         result = WpfSvgRenderer.CreateImageSource(sourceUri);
                                     }
-                                    catch (Exception notSupportedException)
+                                    catch (Exception exception)
                                     {
-                                        global::Core.Logging.CoreLog.GetInstance().WriteException(notSupportedException);
+                                        global::Core.Logging.CoreLog.GetInstance().WriteException(exception);
                                     }
                                 }
                                 else
@@ -222,10 +221,10 @@ namespace Core.GUI.Icons
                                             // SVG.
                                             result = WpfSvgRenderer.CreateImageSource(sourceUri);
                                         }
-                                        catch (Exception notSupportedException2)
+                                        catch (Exception svgException)
                                         {
                                             result = null;
-                                            global::Core.Logging.CoreLog.GetInstance().WriteException(notSupportedException2);
+                                            global::Core.Logging.CoreLog.GetInstance().WriteException(svgException);
                                             // Failed loads are cached as null so the same URI is
                                             // not retried. Later lookups find the entry and return
                                             // null.
@@ -252,7 +251,7 @@ namespace Core.GUI.Icons
                                 // Only tried when the caller supplied a size. Otherwise, or when
                                 // that lookup fails, SVG is preferred and a 24-pixel icon is the
                                 // last resort.
-                                if ((size.HasValue) && (sizeWasNull))
+                                if ((size.HasValue) && (sizeWasGiven))
                                 {
                                     result = BaseResources.GetIcon_Calculated(valueAsString, size.Value, iconColor, optionalIconSource);
                                 }

@@ -43,7 +43,7 @@ namespace Core.GUI.MessageBox
 			// but still usable.
 			try
 			{
-				var icon = SetDefaultImageFromMessageBoxImage(image);
+				var icon = GetIconFromMessageBoxImage(image);
 				ImageInfo.Source = icon != null ? IconHelper.ToImageSource(icon) : null;
 				if (imageHeight != null)
 				{
@@ -91,7 +91,7 @@ namespace Core.GUI.MessageBox
 		/// Asterisk is the default argument but is not matched here, so the default shows no icon;
 		/// only Information, Error, Warning and Question give one.
 		/// </summary>
-		private Icon? SetDefaultImageFromMessageBoxImage(MessageBoxImage image)
+		private Icon? GetIconFromMessageBoxImage(MessageBoxImage image)
 		{
 			Icon? returnValue = null;
 			switch (image)

@@ -100,11 +100,11 @@ namespace Core.GUI.Resources
         /// </summary>
         public static ImageSource GetSVG_Calculated(string path, IconColor iconColor = IconColor.None, string optionalIconSource = null)
         {
-            ImageSource score;
+            ImageSource result;
             if (!string.IsNullOrWhiteSpace(path))
             {
-                score = RdImageSource.GetImageSource(path, new RdIconSize(32, 32), iconColor);
-                if (score == null)
+                result = RdImageSource.GetImageSource(path, new RdIconSize(32, 32), iconColor);
+                if (result == null)
                 {
                     if (!string.IsNullOrWhiteSpace(optionalIconSource))
                         return SVG2Imagesource.Instance.GetImageSourceFromString(optionalIconSource);
@@ -117,10 +117,10 @@ namespace Core.GUI.Resources
                 if (!string.IsNullOrWhiteSpace(optionalIconSource))
                     return SVG2Imagesource.Instance.GetImageSourceFromString(optionalIconSource);
                 else
-                    score = null;
+                    result = null;
             }
 
-            return score;
+            return result;
         }
 
         /// <summary>

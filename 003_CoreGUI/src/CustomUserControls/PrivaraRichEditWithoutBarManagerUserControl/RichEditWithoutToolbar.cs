@@ -125,10 +125,9 @@ namespace Core.GUI.CustomUserControls.PrivaraRichEditWithoutBarManagerUserContro
         private static void HorizontalScrollVisiblityChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             d.SetValue(HorizontalScrollVisiblityProperty, e.NewValue);
-            // The pattern matches only a boxed System.Windows.Visibility. The name "b" is reused
-            // from the read-only callback and here holds a Visibility, not a bool.
-            if (e.NewValue is Visibility b)
-                (d as RichEditWithoutToolbar).ViewModel.HorizontalScrollVisiblity = b;
+            // The pattern matches only a boxed System.Windows.Visibility.
+            if (e.NewValue is Visibility visibility)
+                (d as RichEditWithoutToolbar).ViewModel.HorizontalScrollVisiblity = visibility;
 
             (d as RichEditWithoutToolbar)?.PropertyChanged?.Invoke(d, new PropertyChangedEventArgs("HorizontalScrollVisiblity"));
         }

@@ -110,8 +110,8 @@ namespace Core.GUI.DllTreeSelector.Parser
             {
                 // Id combines full name and GUID, so same-named types in different namespaces get
                 // distinct keys.
-                string assemblyFilePath = GetCodeInSourceForClass_Mappeable(typeInfo.FullName + typeInfo.GUID);
-                result = new AssemblyItem(typeInfo.Name, AssemblyItemTypeEnum.Class, assemblyFilePath, icon, null, null, null);
+                string id = GetCodeInSourceForClass_Mappeable(typeInfo.FullName + typeInfo.GUID);
+                result = new AssemblyItem(typeInfo.Name, AssemblyItemTypeEnum.Class, id, icon, null, null, null);
             }
 
             return result;
@@ -123,8 +123,8 @@ namespace Core.GUI.DllTreeSelector.Parser
             if (methodInfo != null && parent != null && parameterInfos != null && typeInfoOwner != null)
             {
                 // MetadataToken is appended so overloads with the same name get different Ids.
-                string assemblyFilePath = GetCodeInSourceForMethod_Mappeable(methodInfo.Name + methodInfo.MetadataToken);
-                result = new AssemblyItem(methodInfo.Name, AssemblyItemTypeEnum.Method, assemblyFilePath, icon, parent, methodInfo, typeInfoOwner);
+                string id = GetCodeInSourceForMethod_Mappeable(methodInfo.Name + methodInfo.MetadataToken);
+                result = new AssemblyItem(methodInfo.Name, AssemblyItemTypeEnum.Method, id, icon, parent, methodInfo, typeInfoOwner);
             }
 
             return result;
@@ -137,8 +137,8 @@ namespace Core.GUI.DllTreeSelector.Parser
             {
                 // Id includes the parent's Id, so parameters with the same name under different
                 // methods stay distinct.
-                string assemblyFilePath = GetCodeInSourceForParameter_Mappeable(parent.Name + parent.Id + parameterInfo.Name);
-                result = new AssemblyItem(parameterInfo.Name, paremeterType, assemblyFilePath, icon, parent, methodInfo);
+                string id = GetCodeInSourceForParameter_Mappeable(parent.Name + parent.Id + parameterInfo.Name);
+                result = new AssemblyItem(parameterInfo.Name, paremeterType, id, icon, parent, methodInfo);
             }
 
             return result;
@@ -151,39 +151,39 @@ namespace Core.GUI.DllTreeSelector.Parser
             {
                 // Uses the method name in place of a parameter name; a parameter named like the
                 // method would collide and be dropped by the Id grouping.
-                string assemblyFilePath = GetCodeInSourceForParameter_Mappeable(parent.Name + parent.Id + methodInfo.Name);
-                result = new AssemblyItem("Method Return Parameter", AssemblyItemTypeEnum.Output, assemblyFilePath, icon, parent, methodInfo);
+                string id = GetCodeInSourceForParameter_Mappeable(parent.Name + parent.Id + methodInfo.Name);
+                result = new AssemblyItem("Method Return Parameter", AssemblyItemTypeEnum.Output, id, icon, parent, methodInfo);
             }
 
             return result;
         }
 
         #region CodeInSource
-        private static string GetCodeInSourceForClass_Mappeable(string assemblyFilePath)
+        private static string GetCodeInSourceForClass_Mappeable(string key)
         {
-            return CreateCodeInSourceID("{DLL Connector} Class MappeableElement Type", assemblyFilePath);
+            return CreateCodeInSourceID("{DLL Connector} Class MappeableElement Type", key);
         }
-        public static string GetCodeInSourceForMethod_Mappeable(string assemblyFilePath)
+        public static string GetCodeInSourceForMethod_Mappeable(string key)
         {
-            return CreateCodeInSourceID("{DLL Connector} Method MappeableElement Type", assemblyFilePath);
-        }
-
-        public static string GetCodeInSourceForParameter_Mappeable(string assemblyFilePath)
-        {
-            return CreateCodeInSourceID("{DLL Connector} Parameter MappeableElement Type", assemblyFilePath);
+            return CreateCodeInSourceID("{DLL Connector} Method MappeableElement Type", key);
         }
 
-        private static string CreateCodeInSourceID(string prefix, string assemblyFilePath)
+        public static string GetCodeInSourceForParameter_Mappeable(string key)
+        {
+            return CreateCodeInSourceID("{DLL Connector} Parameter MappeableElement Type", key);
+        }
+
+        private static string CreateCodeInSourceID(string prefix, string key)
         {
             // A blank key gets a random GUID, so such an item's Id differs on each import.
-            if (string.IsNullOrWhiteSpace(assemblyFilePath))
+            if (string.IsNullOrWhiteSpace(key))
             {
-                assemblyFilePath = Guid.NewGuid().ToString("N");
+                key = Guid.NewGuid().ToString("N");
             }
 
             // Example: prefix "{DLL Connector} Method MappeableElement Type" and key
             // "Run100663297" give "{DLL Connector} Method MappeableElement Type-Run100663297".
-            return prefix + "-" + assemblyFilePath;
+            return prefix + "-" + key;
         }
         #endregion CodeInSource
     }

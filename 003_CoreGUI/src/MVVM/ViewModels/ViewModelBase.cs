@@ -303,11 +303,11 @@ namespace Core.GUI.MVVM.ViewModels
             }
 
             timer.Start();
-            var classType = propInfo is not null &&
+            var canProcess = propInfo is not null &&
                     propInfo.PropertyType.IsSerializable &&
                     propInfo?.GetGetMethod()?.GetParameters()?.Count() == 0;
             timer.Stop();
-            return classType;
+            return canProcess;
         }
 
         /// <summary>
