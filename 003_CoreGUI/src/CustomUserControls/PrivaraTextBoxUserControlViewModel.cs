@@ -104,7 +104,7 @@ namespace Core.GUI.CustomUserControls
         private const string LeftIconVisibilityPropertyName = "LeftIconVisibility";
 		/// <summary>
 		/// This is null until Init runs. BooleanToVisibilityConverter needs a bool, and Init
-		/// assigns false right after construction.
+		/// assigns true right after construction.
 		/// </summary>
 		private object _LeftIconVisibility;
 
@@ -219,7 +219,8 @@ namespace Core.GUI.CustomUserControls
         #region ImageSource
         private const string LeftIconImageSourcePropertyName = "LeftIconImageSource";
 		/// <summary>
-		/// This is filled only when the icon location is Left at the time the image is assigned.
+		/// Init fills it with the default icon; later it is filled only when the icon location is
+		/// Left at the time the image is assigned.
 		/// </summary>
 		private ImageSource _LeftIconImageSource;
 

@@ -73,8 +73,7 @@ namespace Core.GUI.Extensions
         public static string? GetDisplayDescription(Enum value)
         {
             // Falls back to the member name, so this never returns null.
-            var description = (value.GetType().GetField(value.ToString())?.GetCustomAttribute<DisplayAttribute>()?.Description) ?? value.ToString();
-            return description;
+            return (value.GetType().GetField(value.ToString())?.GetCustomAttribute<DisplayAttribute>()?.Description) ?? value.ToString();
         }
 
         public static TEnum? ToEnum<TEnum>(this string? state, ResourceManager? resourceManager, bool ignoreCase = true) where TEnum : Enum

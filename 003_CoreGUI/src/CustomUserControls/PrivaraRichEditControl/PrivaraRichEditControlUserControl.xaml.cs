@@ -43,7 +43,7 @@ namespace Core.GUI.CustomUserControls.PrivaraRichEditControl
         /// </summary>
         public object Text
         {
-            get { return (object)GetValue(TextProperty); }
+            get { return GetValue(TextProperty); }
             set
             {
                 SetValue(TextProperty, value);
@@ -64,7 +64,7 @@ namespace Core.GUI.CustomUserControls.PrivaraRichEditControl
         private static void TextChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             d.SetValue(TextProperty, e.NewValue);
-            (d as PrivaraRichEditControlUserControl).ViewModel.Text = (object)e.NewValue;
+            (d as PrivaraRichEditControlUserControl).ViewModel.Text = e.NewValue;
             (d as PrivaraRichEditControlUserControl)?.PropertyChanged?.Invoke(d, new PropertyChangedEventArgs("Text"));
         }
 
