@@ -156,10 +156,8 @@ namespace Core
 
 		public  bool RemoveExtendedVariables(object extendedObject)
 		{
-			var _extendedObject = RuntimeHelpers.GetObjectValue(extendedObject);
-
 			IDictionary<string, object> value = null;
-			return RemoveExtendedVariables_Internal(_extendedObject, true, out value);
+			return RemoveExtendedVariables_Internal(RuntimeHelpers.GetObjectValue(extendedObject), true, out value);
 		}
 
 		private bool RemoveExtendedVariables_Internal(object extendedObject, bool destroyCache, out IDictionary<string, object> detachedVariables)

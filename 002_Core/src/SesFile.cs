@@ -75,7 +75,7 @@ namespace Core
 
                 if (value != null)
                 {
-                    byte[] bytes = IconToBytes(value as Icon);
+                    byte[] bytes = IconToBytes(value);
 
                     if (bytes != null)
                     {

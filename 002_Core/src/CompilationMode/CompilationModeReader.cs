@@ -49,10 +49,9 @@ namespace Core.CompilationMode
                     compilationsMode = new List<CompilationModeEnumForKM>();
                     foreach (var item in compModeFromFile)
                     {
-                        var temp = item;
                         // The internal reader stores boxed enum values, and Convert.ToInt32
                         // unboxes them through IConvertible before the cast back to the KM enum.
-                        compilationsMode.Add((CompilationModeEnumForKM)Convert.ToInt32(temp));
+                        compilationsMode.Add((CompilationModeEnumForKM)Convert.ToInt32(item));
                     }
                 }
                 if (compilationsMode == null)
@@ -109,8 +108,7 @@ namespace Core.CompilationMode
                     compilationsMode = new List<CompilationModeEnumForVV>();
                     foreach (var item in compModeFromFile)
                     {
-                        var temp = item;
-                        compilationsMode.Add((CompilationModeEnumForVV)Convert.ToInt32(temp));
+                        compilationsMode.Add((CompilationModeEnumForVV)Convert.ToInt32(item));
                     }
                 }
                 if (compilationsMode == null)
@@ -161,8 +159,7 @@ namespace Core.CompilationMode
                     compilationsMode = new List<CompilationModeEnumForRatRhapsody>();
                     foreach (var item in compModeFromFile)
                     {
-                        var temp = item;
-                        compilationsMode.Add((CompilationModeEnumForRatRhapsody)Convert.ToInt32(temp));
+                        compilationsMode.Add((CompilationModeEnumForRatRhapsody)Convert.ToInt32(item));
                     }
                 }
                 if (compilationsMode == null)
@@ -213,8 +210,7 @@ namespace Core.CompilationMode
                     compilationsMode = new List<CompilationModeEnumForEngineeringStudio>();
                     foreach (var item in compModeFromFile)
                     {
-                        var temp = item;
-                        compilationsMode.Add((CompilationModeEnumForEngineeringStudio)Convert.ToInt32(temp));
+                        compilationsMode.Add((CompilationModeEnumForEngineeringStudio)Convert.ToInt32(item));
                     }
                 }
                 if (compilationsMode == null)
@@ -476,10 +472,9 @@ namespace Core.CompilationMode
                         {
                             foreach (object compMode in compilationsMode)
                             {
-                                var temp = compMode;
                                 // The values arrive as boxed enums from the public writers and are
                                 // converted back to the typed enum.
-                                compModeKM.Add((CompilationModeEnumForKM)Convert.ToInt32(temp));
+                                compModeKM.Add((CompilationModeEnumForKM)Convert.ToInt32(compMode));
                             }
                         }
                         else
@@ -494,8 +489,7 @@ namespace Core.CompilationMode
                         {
                             foreach (object compMode in compilationsMode)
                             {
-                                var temp = compMode;
-                                compModeVV.Add((CompilationModeEnumForVV)Convert.ToInt32(temp));
+                                compModeVV.Add((CompilationModeEnumForVV)Convert.ToInt32(compMode));
                             }
                         }
                         else
@@ -510,8 +504,7 @@ namespace Core.CompilationMode
                         {
                             foreach (object compMode in compilationsMode)
                             {
-                                var temp = compMode;
-                                compModeRH.Add((CompilationModeEnumForRatRhapsody)Convert.ToInt32(temp));
+                                compModeRH.Add((CompilationModeEnumForRatRhapsody)Convert.ToInt32(compMode));
                             }
                         }
                         else
@@ -526,8 +519,7 @@ namespace Core.CompilationMode
                         {
                             foreach (object compMode in compilationsMode)
                             {
-                                var temp = compMode;
-                                compModeES.Add((CompilationModeEnumForEngineeringStudio)Convert.ToInt32(temp));
+                                compModeES.Add((CompilationModeEnumForEngineeringStudio)Convert.ToInt32(compMode));
                             }
                         }
                         else

@@ -53,8 +53,7 @@ namespace Core.Extensions
                 apps = new List<RQSApp>();
                 foreach (object app in Enum.GetValues(typeof(RQSApp)))
                 {
-                    RQSApp valueByName = (RQSApp)Convert.ToInt32(app);
-                    apps.Add(valueByName);
+                    apps.Add((RQSApp)Convert.ToInt32(app));
                 }
             }
 

@@ -396,8 +396,7 @@ namespace Core.RichTextProcessor
             // letter case count as equal in text and markup.
             result.AreNormalizedEqual = string.Compare(result.NormalizedA, result.NormalizedB, true) == 0;
             result.ArePlainTextsEqual = string.Compare(result.PlainTextA, result.PlainTextB, true) == 0;
-            bool areHashesEqual1 = string.Compare(result.HashA, result.HashB, true) == 0;
-            result.AreHashesEqual = areHashesEqual1;
+            result.AreHashesEqual = string.Compare(result.HashA, result.HashB, true) == 0;
             // The order matters: the same object sizes in a different order are reported as
             // unequal.
             result.AreOleLenEqual = result.OleLenHashesA.SequenceEqual(result.OleLenHashesB);

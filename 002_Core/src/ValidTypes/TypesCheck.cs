@@ -40,7 +40,7 @@ namespace Core.ValidTypes
 
 			if (value is string stringValue && double.TryParse(stringValue, out _tmpNumber))
 			{
-				result = value as string;
+				result = stringValue;
 				resultAsDouble = _tmpNumber;
 				successful = true;
 			}
