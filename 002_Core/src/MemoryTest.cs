@@ -76,7 +76,7 @@ namespace Core
                         while (totalReserved < maxLimit)
                         {
                             // 64 MB per chunk. For example, 64 chunks reach the 4 GB limit.
-                            byte[] chunk = new byte[64 * 1024 * 1024];
+                            byte[] chunk = new byte[64 * Constants.IntegerConstants.MegaByteSize];
 
                             // One byte is written every 4096 bytes, which touches each page so it
                             // is committed and not only reserved.
@@ -90,7 +90,7 @@ namespace Core
                             buffers.Add(chunk);
                             totalReserved += chunk.Length;
 
-                            logStringBuilder.AppendLine($"\tReserved memory: {totalReserved / (1024 * 1024)} MB");
+                            logStringBuilder.AppendLine($"\tReserved memory: {totalReserved / Constants.IntegerConstants.MegaByteSize} MB");
                         }
                     }
                     catch (OutOfMemoryException)
@@ -102,15 +102,15 @@ namespace Core
 
                     // totalReserved counts only chunks that were fully allocated. A chunk that
                     // failed to allocate is not included.
-                    logStringBuilder.AppendLine($"\tMaximum reached: {totalReserved / (1024 * 1024)} MB");
+                    logStringBuilder.AppendLine($"\tMaximum reached: {totalReserved / Constants.IntegerConstants.MegaByteSize} MB");
                     logStringBuilder.AppendLine(String.Empty);
                     Process process = Process.GetCurrentProcess();
 
                     logStringBuilder.AppendLine("Summary of the memory reservation process: ");
                     logStringBuilder.AppendLine(String.Empty);
-                    logStringBuilder.AppendLine("\tWorking Set:   " + (process.WorkingSet64 / (1024 * 1024)).ToString() + " MB");
-                    logStringBuilder.AppendLine("\tPrivate Memory: " + (process.PrivateMemorySize64 / (1024 * 1024)).ToString() + " MB");
-                    logStringBuilder.AppendLine("\tVirtual Memory: " + (process.VirtualMemorySize64 / (1024 * 1024)).ToString() + " MB");
+                    logStringBuilder.AppendLine("\tWorking Set:   " + (process.WorkingSet64 / Constants.IntegerConstants.MegaByteSize).ToString() + " MB");
+                    logStringBuilder.AppendLine("\tPrivate Memory: " + (process.PrivateMemorySize64 / Constants.IntegerConstants.MegaByteSize).ToString() + " MB");
+                    logStringBuilder.AppendLine("\tVirtual Memory: " + (process.VirtualMemorySize64 / Constants.IntegerConstants.MegaByteSize).ToString() + " MB");
 
 
                 }

@@ -48,7 +48,7 @@ namespace Core.Security.Hash
 
                 // Past one million characters a collection is forced to reclaim the large encoded
                 // buffers.
-                if (value.Length > 1024 * 1024) /* 1MB */
+                if (value.Length > Constants.IntegerConstants.MegaByteSize)
                 {
                     ObjectExtensions.GC();
                 }
