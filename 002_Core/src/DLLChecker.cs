@@ -195,7 +195,6 @@ namespace Core
 		{
 			// resultToPrint gets at most one entry, for this one path, so the method returns 0 or
 			// 1.
-			List<string> anyCPUFiles = new List<string>();
 			int numberOfErrors = 0;
 			var resultToPrint = new HashSet<Tuple<bool, bool, bool, bool, bool, string>>();
 
@@ -249,7 +248,7 @@ namespace Core
 									// These Contains calls are case-sensitive, unlike the regexes
 									// above. Each one rules out the longer folder names, because
 									// "lac x64 ofuscado" also contains "lac x64" and "lac".
-									var isExcluded = assemblyFullPath.Contains("lac") && !assemblyFullPath.Contains("lac ofuscado") && !assemblyFullPath.Contains("lac x64") && !assemblyFullPath.Contains("lac x64 ofuscado");
+									var isNotObfuscatedX86 = assemblyFullPath.Contains("lac") && !assemblyFullPath.Contains("lac ofuscado") && !assemblyFullPath.Contains("lac x64") && !assemblyFullPath.Contains("lac x64 ofuscado");
 									var isObfuscatedX86 = assemblyFullPath.Contains("lac ofuscado") && !assemblyFullPath.Contains("lac x64 ofuscado");
 									var isNotObfuscatedX64 = assemblyFullPath.Contains("lac x64") && !assemblyFullPath.Contains("lac x64 ofuscado");
 									var isObfuscatedX64 = assemblyFullPath.Contains("lac x64 ofuscado");
@@ -259,7 +258,7 @@ namespace Core
 										// An AnyCPU file passes both groups. Any other file must
 										// meet one condition from the first group and one from the
 										// second.
-										isPlatformCorrect = (isExcluded || isObfuscatedX86 ||  (containsBinProbablyIsAWebService && is32Bit) || isAnyCPU)
+										isPlatformCorrect = (isNotObfuscatedX86 || isObfuscatedX86 ||  (containsBinProbablyIsAWebService && is32Bit) || isAnyCPU)
 															&& (isObfuscatedX64 || isNotObfuscatedX64 || (containsBinProbablyIsAWebService &&  isX64) || isAnyCPU);
 									}
 									else if (string.Compare(processorArchitecture, "Any CPU", true) == 0 && !isAnyCPU)
@@ -267,14 +266,13 @@ namespace Core
 										isPlatformCorrect = false;
 									}
 								
-									// Despite its name, isOptimized is true when the file is
-									// listed in NotOptimizableAssembliesInRelease. The lookup is
-									// done once for the x86 folders and once for the x64 folders.
-									bool isOptimized = NotOptimizableAssembliesInRelease.Contains(Regex.Match(assemblyFullPath, @"(?<=\\lac\\|\\lac ofuscado\\)(.*)").Value);
+									// The lookup is done once for the x86 folders and once for
+									// the x64 folders.
+									bool isNotOptimizableInRelease = NotOptimizableAssembliesInRelease.Contains(Regex.Match(assemblyFullPath, @"(?<=\\lac\\|\\lac ofuscado\\)(.*)").Value);
 
-									if (!isOptimized)
+									if (!isNotOptimizableInRelease)
 									{
-										isOptimized = NotOptimizableAssembliesInRelease.Contains(Regex.Match(assemblyFullPath, @"(?<=\\lac x64\\|\\lac x64 ofuscado\\)(.*)").Value);
+										isNotOptimizableInRelease = NotOptimizableAssembliesInRelease.Contains(Regex.Match(assemblyFullPath, @"(?<=\\lac x64\\|\\lac x64 ofuscado\\)(.*)").Value);
 									}
 
 									// Without a DebuggableAttribute all four flags stay false, so
@@ -282,8 +280,8 @@ namespace Core
 									var debugAttribute = assembly.GetCustomAttributes(false).OfType<DebuggableAttribute>().FirstOrDefault();
 
 									bool isIgnoreSymbolStoreSequencePoints;
-									bool isJITTrackingEnabled;
-									bool isJITOptimizerDisabled;
+									bool isJITTrackingDisabled;
+									bool isJITOptimizerEnabled;
 									bool isEditAndContinueDisabled;
 
 									if (debugAttribute != null)
@@ -292,38 +290,35 @@ namespace Core
 										// is off.
 										isIgnoreSymbolStoreSequencePoints = debugAttribute.DebuggingFlags.HasFlag(DebuggableAttribute.DebuggingModes.IgnoreSymbolStoreSequencePoints) || !debugAttribute.IsJITTrackingEnabled;
 
-										if (!isOptimized)
+										if (!isNotOptimizableInRelease)
 										{
 											// Each flag is inverted, so true means the state
 											// expected in a release build.
-											isJITTrackingEnabled = !debugAttribute.IsJITTrackingEnabled;
-											isJITOptimizerDisabled = !debugAttribute.IsJITOptimizerDisabled;
+											isJITTrackingDisabled = !debugAttribute.IsJITTrackingEnabled;
+											isJITOptimizerEnabled = !debugAttribute.IsJITOptimizerDisabled;
 											isEditAndContinueDisabled = !debugAttribute.DebuggingFlags.HasFlag(DebuggableAttribute.DebuggingModes.EnableEditAndContinue);
 										}
 										else
 										{
-											isJITTrackingEnabled = true;
-											isJITOptimizerDisabled = true;
+											isJITTrackingDisabled = true;
+											isJITOptimizerEnabled = true;
 											isEditAndContinueDisabled = true;
 										}
 									}
 									else
 									{
 										isIgnoreSymbolStoreSequencePoints = false;
-										isJITTrackingEnabled = false;
-										isJITOptimizerDisabled = false;
+										isJITTrackingDisabled = false;
+										isJITOptimizerEnabled = false;
 										isEditAndContinueDisabled = false;
 									}
-
-									if (isEditAndContinueDisabled)
-										anyCPUFiles.Add(assembly.FullName);
 
 									// The tuple order (platform, release, optimized, sequence
 									// points, edit and continue, path) must match the labels
 									// written in AddError.
-									if (!isPlatformCorrect || !isJITTrackingEnabled || !isJITOptimizerDisabled || !isIgnoreSymbolStoreSequencePoints || !isEditAndContinueDisabled)
+									if (!isPlatformCorrect || !isJITTrackingDisabled || !isJITOptimizerEnabled || !isIgnoreSymbolStoreSequencePoints || !isEditAndContinueDisabled)
 									{
-										resultToPrint.Add(new Tuple<bool, bool, bool, bool, bool, string>(isPlatformCorrect, isJITTrackingEnabled, isJITOptimizerDisabled, isIgnoreSymbolStoreSequencePoints, isEditAndContinueDisabled, assemblyFullPath));
+										resultToPrint.Add(new Tuple<bool, bool, bool, bool, bool, string>(isPlatformCorrect, isJITTrackingDisabled, isJITOptimizerEnabled, isIgnoreSymbolStoreSequencePoints, isEditAndContinueDisabled, assemblyFullPath));
 									}
 								}
 							}

@@ -368,22 +368,22 @@ namespace Core
                 if(coutBefore > 0)
                 {
                     string sPath = null;
-                    RegistryKey ehKey = null;
+                    RegistryKey locationKey = null;
                     string keyname = null;
                     foreach(string subKeyName in subKeys)
                     {
-                        ehKey = regKey.OpenSubKey(subKeyName);
-                        sPath = ehKey?.GetValue("Path")?.ToString();
+                        locationKey = regKey.OpenSubKey(subKeyName);
+                        sPath = locationKey?.GetValue("Path")?.ToString();
 
                         // This is the registry sub key storing the path
                         if (!String.IsNullOrWhiteSpace(sPath) && string.Compare(sPath,path) == 0)
                         {
                             // The subkey's own name, "Location3" for example.
                             keyname = subKeyName;
-                            ehKey.Close();
+                            locationKey.Close();
                             break;
                         }
-                        ehKey.Close();
+                        locationKey.Close();
                     }
                     if (!string.IsNullOrWhiteSpace(keyname))
                     {
@@ -446,9 +446,9 @@ namespace Core
                         else
                         {
                             // fall back to the 64 bit view of HKLM
-                            using (RegistryKey view32Key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
+                            using (RegistryKey view64Key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
                             {
-                                using (RegistryKey redirectedSubKey = view32Key.OpenSubKey(registryPath))
+                                using (RegistryKey redirectedSubKey = view64Key.OpenSubKey(registryPath))
                                 {
                                     if (redirectedSubKey != null)
                                     {

@@ -245,7 +245,7 @@ namespace Core
                         try
                         {
                             ServerCentificateValidation.IsReadingFile = true;
-                            if (PersistTrustedUrisFromFile(mutableDictionary))
+                            if (PersistTrustedUrisToFile(mutableDictionary))
                             {
                                 ServerCentificateValidation.TrustedCertificateUrisInFile = new ReadOnlyDictionary<string, string>(mutableDictionary);
                                 success = true;
@@ -295,7 +295,7 @@ namespace Core
             try
             {
                 ServerCentificateValidation.IsReadingFile = true;
-                if (PersistTrustedUrisFromFile(mutableDictionary))
+                if (PersistTrustedUrisToFile(mutableDictionary))
                 {
                     ServerCentificateValidation.TrustedCertificateUrisInFile = new ReadOnlyDictionary<string, string>(mutableDictionary);
                 }
@@ -349,7 +349,7 @@ namespace Core
                     try
                     {
                         ServerCentificateValidation.IsReadingFile = true;
-                        if (PersistTrustedUrisFromFile(mutableDictionary))
+                        if (PersistTrustedUrisToFile(mutableDictionary))
                         {
                             ServerCentificateValidation.TrustedCertificateUrisInFile = new ReadOnlyDictionary<string, string>(mutableDictionary);
                             success = true;
@@ -376,7 +376,7 @@ namespace Core
             return success;
         }
 
-        private static bool PersistTrustedUrisFromFile(Dictionary<string, string> newUriDictionary)
+        private static bool PersistTrustedUrisToFile(Dictionary<string, string> newUriDictionary)
         {
             bool ret = false;
             if (newUriDictionary != null)
@@ -441,11 +441,11 @@ namespace Core
 
             // Test de desarrollo
 #if DEBUG
-            string executingAssembly = System.Reflection.Assembly.GetEntryAssembly()?.Location;
-            if (!string.IsNullOrWhiteSpace(executingAssembly) && Path.GetExtension(executingAssembly).ToLowerInvariant() == ".dll")
+            string entryAssemblyPath = System.Reflection.Assembly.GetEntryAssembly()?.Location;
+            if (!string.IsNullOrWhiteSpace(entryAssemblyPath) && Path.GetExtension(entryAssemblyPath).ToLowerInvariant() == ".dll")
             {
                 // Estamos ejecutando las pruebas unitarias
-                success = Regex.IsMatch(Path.GetFileNameWithoutExtension(executingAssembly), @".*test.*", RegexOptions.IgnoreCase, Regex.InfiniteMatchTimeout);
+                success = Regex.IsMatch(Path.GetFileNameWithoutExtension(entryAssemblyPath), @".*test.*", RegexOptions.IgnoreCase, Regex.InfiniteMatchTimeout);
             }
 #endif
 

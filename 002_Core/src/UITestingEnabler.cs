@@ -75,7 +75,7 @@ namespace Core
         /// <returns>Retrieves True if the application is in graphic test mode, False otherwise.</returns>
         public static bool ApplicationGraphicalTestingMode()
         {
-            bool useFixedValue = false;
+            bool testModeFileExists = false;
             string commonAppData = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
             if (string.IsNullOrWhiteSpace(commonAppData) == false)
             {
@@ -84,11 +84,11 @@ namespace Core
                 if (string.IsNullOrWhiteSpace(filePath) == false)
                 {
                     // Any existing file counts as test mode, whatever it holds.
-                    useFixedValue = File.Exists(filePath);
+                    testModeFileExists = File.Exists(filePath);
                 }
             }
 
-            return useFixedValue;
+            return testModeFileExists;
         }
         #endregion
     }

@@ -56,9 +56,9 @@ namespace Core
         private const string XMLFonts = "w:rFonts";
 
         /// <summary>
-        /// The XML For The Color Attribute.
+        /// The XML for the cs attribute of the font tags.
         /// </summary>
-        private const string XMLColor = "w:cs";
+        private const string XMLFontCs = "w:cs";
 
         /// <summary>
         /// The XML for the colid tag.
@@ -216,8 +216,8 @@ namespace Core
                                     {
                                         if (font != null)
                                         {
-                                            // Get the color, which is set as the cs attribute.
-                                            xmlValue = font.GetAttribute(XMLColor);
+                                            // Get the cs attribute.
+                                            xmlValue = font.GetAttribute(XMLFontCs);
 
                                             // Add it to the collection result.
                                             if (!String.IsNullOrWhiteSpace(xmlValue))
@@ -336,8 +336,8 @@ namespace Core
                                     {
                                         if (font != null)
                                         {
-                                            // Get the color, which is set as the cs attribute.
-                                            xmlValue = font.GetAttribute(XMLColor);
+                                            // Get the cs attribute.
+                                            xmlValue = font.GetAttribute(XMLFontCs);
 
                                             // Add it to the collection result.
                                             if (!String.IsNullOrWhiteSpace(xmlValue))

@@ -65,8 +65,8 @@ namespace Core.CompilationMode
 		private static bool GenerateAllTypes_Internal(ApplicationsWithModes typeToGenerate, ref StringBuilder log)
 		{
 			bool res = false;
-			string KMLacPath = string.Empty;
-			string titleForKMorVV = string.Empty;
+			string modeFolderPath = string.Empty;
+			string title = string.Empty;
 
 			// A null log is replaced here, and because it is passed by ref the caller gets the new
 			// builder back and can read the failures.
@@ -88,21 +88,21 @@ namespace Core.CompilationMode
 						// For example, a LAC path of C:\App\Lac gives C:\App\Lac\\..\\KMType\\KM,
 						// which GetFullPath collapses to C:\App\KMType\KM. The repeated
 						// backslashes are collapsed the same way.
-						KMLacPath = Path.GetFullPath(string.Format(_pathForKM, DLLChecker.GetLACPath() + @"\\..\\", string.Format("{0}Type", "KM"), KMType.ToString()));
+						modeFolderPath = Path.GetFullPath(string.Format(_pathForKM, DLLChecker.GetLACPath() + @"\\..\\", string.Format("{0}Type", "KM"), KMType.ToString()));
 
-						if (!Directory.Exists(KMLacPath))
+						if (!Directory.Exists(modeFolderPath))
 						{
 							// CreateDirectory also creates any missing parent folders, such as the
 							// product folder on its first run.
-							Directory.CreateDirectory(KMLacPath);
+							Directory.CreateDirectory(modeFolderPath);
 						}
 
 						KMTypes.Add(KMType);
 						// The list holds only the current edition, so the title depends on that
 						// one value alone.
-						titleForKMorVV = GetTitleFromKMTypes(KMTypes);
+						title = GetTitleFromKMTypes(KMTypes);
 
-						res = CompilationModeReader.WriteCompilationModeKMFromFile(KMLacPath, KMTypes, titleForKMorVV);
+						res = CompilationModeReader.WriteCompilationModeKMFromFile(modeFolderPath, KMTypes, title);
 						if (!res)
 						{
 							log.AppendFormat(logFormat, KMType.ToString(), "KM");
@@ -129,19 +129,19 @@ namespace Core.CompilationMode
 					{
 						CompilationModeEnumForVV VVType = (CompilationModeEnumForVV)Convert.ToInt32(type);
 
-						KMLacPath = Path.GetFullPath(string.Format(_pathForVV, DLLChecker.GetLACPath() + @"\\..\\", string.Format("{0}Type", "VV"), VVType.ToString()));
+						modeFolderPath = Path.GetFullPath(string.Format(_pathForVV, DLLChecker.GetLACPath() + @"\\..\\", string.Format("{0}Type", "VV"), VVType.ToString()));
 
-						if (!Directory.Exists(KMLacPath))
+						if (!Directory.Exists(modeFolderPath))
 						{
-							Directory.CreateDirectory(KMLacPath);
+							Directory.CreateDirectory(modeFolderPath);
 						}
 
 						VVTypes.Add(VVType);
-						titleForKMorVV = GetTitleFromVVTypes(VVTypes);
+						title = GetTitleFromVVTypes(VVTypes);
 
 						// A failed write is logged per edition and the loop continues, so one
 						// failure does not stop the remaining editions.
-						if (!CompilationModeReader.WriteCompilationModeVVFromFile(KMLacPath, VVTypes, titleForKMorVV))
+						if (!CompilationModeReader.WriteCompilationModeVVFromFile(modeFolderPath, VVTypes, title))
 						{
 							log.AppendFormat(logFormat, VVType.ToString(), "VV");
 							log.AppendLine();
@@ -158,17 +158,17 @@ namespace Core.CompilationMode
 						CompilationModeEnumForRatRhapsody RatRhapsodyType = (CompilationModeEnumForRatRhapsody)Convert.ToInt32(type);
 
 						// This inline format is the same as the KM and VV formats.
-						KMLacPath = Path.GetFullPath(string.Format(@"{0}{1}\\{2}", DLLChecker.GetLACPath() + @"\\..\\", string.Format("{0}Type", "RatRhapsody"), RatRhapsodyType.ToString()));
+						modeFolderPath = Path.GetFullPath(string.Format(@"{0}{1}\\{2}", DLLChecker.GetLACPath() + @"\\..\\", string.Format("{0}Type", "RatRhapsody"), RatRhapsodyType.ToString()));
 
-						if (!Directory.Exists(KMLacPath))
+						if (!Directory.Exists(modeFolderPath))
 						{
-							Directory.CreateDirectory(KMLacPath);
+							Directory.CreateDirectory(modeFolderPath);
 						}
 
 						RatRhapsodyTypes.Add(RatRhapsodyType);
-						titleForKMorVV = GetTitleFromRatRhapsodyTypes(RatRhapsodyTypes);
+						title = GetTitleFromRatRhapsodyTypes(RatRhapsodyTypes);
 
-						if (!CompilationModeReader.WriteCompilationModeRatRhapsodyFromFile(KMLacPath, RatRhapsodyTypes, titleForKMorVV))
+						if (!CompilationModeReader.WriteCompilationModeRatRhapsodyFromFile(modeFolderPath, RatRhapsodyTypes, title))
 						{
 							log.AppendFormat(logFormat, RatRhapsodyType.ToString(), "RatRhapsody");
 							log.AppendLine();
@@ -184,17 +184,17 @@ namespace Core.CompilationMode
 					{
 						CompilationModeEnumForEngineeringStudio EngineeringStudioType = (CompilationModeEnumForEngineeringStudio)Convert.ToInt32(type);
 
-						KMLacPath = Path.GetFullPath(string.Format(_pathForEngineeringStudio, DLLChecker.GetLACPath() + @"\\..\\", string.Format("{0}Type", "EngineeringStudio"), EngineeringStudioType.ToString()));
+						modeFolderPath = Path.GetFullPath(string.Format(_pathForEngineeringStudio, DLLChecker.GetLACPath() + @"\\..\\", string.Format("{0}Type", "EngineeringStudio"), EngineeringStudioType.ToString()));
 
-						if (!Directory.Exists(KMLacPath))
+						if (!Directory.Exists(modeFolderPath))
 						{
-							Directory.CreateDirectory(KMLacPath);
+							Directory.CreateDirectory(modeFolderPath);
 						}
 
 						EngineeringStudioTypes.Add(EngineeringStudioType);
-						titleForKMorVV = GetTitleFromEngineeringStudioTypes(EngineeringStudioTypes);
+						title = GetTitleFromEngineeringStudioTypes(EngineeringStudioTypes);
 
-						if (!CompilationModeReader.WriteCompilationModeEngineeringStudioFromFile(KMLacPath, EngineeringStudioTypes, titleForKMorVV))
+						if (!CompilationModeReader.WriteCompilationModeEngineeringStudioFromFile(modeFolderPath, EngineeringStudioTypes, title))
 						{
 							log.AppendFormat(logFormat, EngineeringStudioType.ToString(), "EngineeringStudio");
 							log.AppendLine();

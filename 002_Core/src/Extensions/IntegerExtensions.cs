@@ -29,7 +29,7 @@ namespace Core.Extensions
 
         public static double PercentageAbsolute(this int relative, int absolute, int decimals = 2, bool truncate = false)
         {
-            var takeAway = double.NaN;
+            var percentage = double.NaN;
 
             if (absolute != 0)
             {
@@ -38,10 +38,10 @@ namespace Core.Extensions
 
                 double fullPercentage = ((double)relative / absolute) * 100;
 
-                takeAway = truncate ? Math.Truncate(relative * 100d * Math.Pow(10, decimals) / absolute) / Math.Pow(10, decimals) : Math.Round(fullPercentage, decimals, MidpointRounding.AwayFromZero);
+                percentage = truncate ? Math.Truncate(relative * 100d * Math.Pow(10, decimals) / absolute) / Math.Pow(10, decimals) : Math.Round(fullPercentage, decimals, MidpointRounding.AwayFromZero);
             }
 
-            return takeAway;
+            return percentage;
         }
     }
 }

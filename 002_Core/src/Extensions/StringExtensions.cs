@@ -24,7 +24,6 @@ namespace Core.Extensions
     {
         private static readonly string WhiteSpace = " ";
         private static readonly string Undercore = "_";
-        private static readonly string Hyphen = "_";
         private static readonly string SpecialChar_0 = "-";
         private static readonly string SpecialChar_1 = ":";
         private static readonly string SpecialChar_2 = ">";
@@ -452,7 +451,6 @@ namespace Core.Extensions
                 }
 
                 result = result.Replace(WhiteSpace, Undercore);
-                result = result.Replace(Hyphen, Undercore);
 
                 result = result.Replace(SpecialChar_0, Undercore);
                 result = result.Replace(SpecialChar_1, Undercore);
@@ -661,18 +659,18 @@ namespace Core.Extensions
 
             if (retVal == false)
             {
-                var underLinesReqCount = ExtractUnderlinesFromOOXML(xMLReqValue);
-                var underLinesSrcCount = ExtractUnderlinesFromOOXML(xMLSourceValue);
+                var underlinesReq = ExtractUnderlinesFromOOXML(xMLReqValue);
+                var underlinesSrc = ExtractUnderlinesFromOOXML(xMLSourceValue);
 
                 // Underline is compared by position and count as well. Only the single, words and
                 // double styles are collected.
-                if ((underLinesReqCount != null && underLinesReqCount.Count > 0) || (underLinesSrcCount != null && underLinesSrcCount.Count > 0))
+                if ((underlinesReq != null && underlinesReq.Count > 0) || (underlinesSrc != null && underlinesSrc.Count > 0))
                 {
-                    if ((underLinesReqCount?.Count) == (underLinesSrcCount?.Count))
+                    if ((underlinesReq?.Count) == (underlinesSrc?.Count))
                     {
-                        for (int i = 0; i <= underLinesReqCount.Count - 1; i++)
+                        for (int i = 0; i <= underlinesReq.Count - 1; i++)
                         {
-                            if (String.Compare(underLinesReqCount[i], underLinesSrcCount[i], true/*Ignore Case = true*/) != 0)
+                            if (String.Compare(underlinesReq[i], underlinesSrc[i], true/*Ignore Case = true*/) != 0)
                             {
                                 retVal = true;
                                 break;
@@ -685,8 +683,8 @@ namespace Core.Extensions
                     }
                 }
 
-                underLinesReqCount.Clear();
-                underLinesSrcCount.Clear();
+                underlinesReq.Clear();
+                underlinesSrc.Clear();
             }
 
             if (retVal == false)
@@ -743,8 +741,7 @@ namespace Core.Extensions
                 // characters before the value.
                 foreach (Match match in Regex.Matches(xmlContent, "(?<=<w:b\\s*w:val=\"*\"|<w:b-cs\\s*w:val=\"*\")(on|off)"))
                 {
-                    string num = match.Value;
-                    retVal.Add(num);
+                    retVal.Add(match.Value);
                 }
             }
 
@@ -781,8 +778,7 @@ namespace Core.Extensions
             {
                 foreach (Match match in Regex.Matches(xmlContent, "(?<=<w:u w:val=\")(single|words|double)(?=\")"))
                 {
-                    string num = match.Value;
-                    retVal.Add(num);
+                    retVal.Add(match.Value);
                 }
             }
 

@@ -50,7 +50,7 @@ namespace Core.ReflectionUtils
         {
             bool result = false;
             string currentLoadingLog = loadingLog;
-            string onlyNameWithoutExtension = assemblyName;
+            string originalAssemblyName = assemblyName;
 
             // Cache keys are the name exactly as the caller passed it, before stripping the
             // extension, so "Foo" and "Foo.dll" are stored under separate entries.
@@ -67,7 +67,7 @@ namespace Core.ReflectionUtils
 
                 // Folder passed, try to use export executable name first, it will most probably used
                 // Only a .dll or .exe extension is dropped, so a dotted name such as "Core.GUI" stays whole.
-                assemblyName = Regex.IsMatch(onlyNameWithoutExtension, @"\.(dll|exe)$", RegexOptions.IgnoreCase) ? Path.GetFileNameWithoutExtension(onlyNameWithoutExtension) : Path.GetFileName(onlyNameWithoutExtension);
+                assemblyName = Regex.IsMatch(originalAssemblyName, @"\.(dll|exe)$", RegexOptions.IgnoreCase) ? Path.GetFileNameWithoutExtension(originalAssemblyName) : Path.GetFileName(originalAssemblyName);
 
                 if (AppDomain.CurrentDomain != null)
                 {
@@ -119,9 +119,9 @@ namespace Core.ReflectionUtils
                         }
                         // The cache is a plain static Dictionary with no locking; concurrent
                         // callers can race on its creation and Add.
-                        if (!nameToAssemblyCache.ContainsKey(onlyNameWithoutExtension))
+                        if (!nameToAssemblyCache.ContainsKey(originalAssemblyName))
                         {
-                            nameToAssemblyCache.Add(onlyNameWithoutExtension, new Tuple<string, Assembly>(assemblyName, foundAssembly));
+                            nameToAssemblyCache.Add(originalAssemblyName, new Tuple<string, Assembly>(assemblyName, foundAssembly));
                         }
                     }
                     else
@@ -190,7 +190,7 @@ namespace Core.ReflectionUtils
             if (!result)
             {
                 // We search for the last file by its name starting from the executing folder, up to 3 levels
-                assemblyName = Path.GetFileName(onlyNameWithoutExtension);
+                assemblyName = Path.GetFileName(originalAssemblyName);
 
                 // Searches upwards from the executable folder at most 3 levels; the returned path
                 // has the extension again because the file name comes from the original input.
@@ -206,26 +206,26 @@ namespace Core.ReflectionUtils
                 else
                 {
                     // Original init of assembly fileName
-                    assemblyName = onlyNameWithoutExtension;
+                    assemblyName = originalAssemblyName;
 
                     // We have one more file to try
-                    if (!string.IsNullOrWhiteSpace(onlyNameWithoutExtension) && !string.IsNullOrWhiteSpace(Path.GetDirectoryName(onlyNameWithoutExtension)))
+                    if (!string.IsNullOrWhiteSpace(originalAssemblyName) && !string.IsNullOrWhiteSpace(Path.GetDirectoryName(originalAssemblyName)))
                     {
-                        if (File.Exists(onlyNameWithoutExtension))
+                        if (File.Exists(originalAssemblyName))
                         {
                             loadingLog = currentLoadingLog;
-                            assemblyName = onlyNameWithoutExtension;
+                            assemblyName = originalAssemblyName;
                             result = true;
                         }
                         else
                         {
                             if (string.IsNullOrWhiteSpace(loadingLog))
                             {
-                                loadingLog = string.Format(Resources.CANNOT_INVOKE_CUSTOM_FUNCTION_CANNOT_FIND_ASSEMBLY_PATH_CHILDREN_FORMAT, onlyNameWithoutExtension, GetCurrentExecutionWorkingDirectory());
+                                loadingLog = string.Format(Resources.CANNOT_INVOKE_CUSTOM_FUNCTION_CANNOT_FIND_ASSEMBLY_PATH_CHILDREN_FORMAT, originalAssemblyName, GetCurrentExecutionWorkingDirectory());
                             }
                             else
                             {
-                                loadingLog += Environment.NewLine + string.Format(Resources.CANNOT_INVOKE_CUSTOM_FUNCTION_CANNOT_FIND_ASSEMBLY_PATH_CHILDREN_FORMAT, onlyNameWithoutExtension, GetCurrentExecutionWorkingDirectory());
+                                loadingLog += Environment.NewLine + string.Format(Resources.CANNOT_INVOKE_CUSTOM_FUNCTION_CANNOT_FIND_ASSEMBLY_PATH_CHILDREN_FORMAT, originalAssemblyName, GetCurrentExecutionWorkingDirectory());
                             }
                         }
                     }
@@ -1304,7 +1304,7 @@ namespace Core.ReflectionUtils
         {
             StringBuilder builder = new StringBuilder();
             int index = 0;
-            foreach (Type pi in expectedParameterTypes)
+            foreach (Type type in expectedParameterTypes)
             {
                 if (builder.Length > 0)
                 {
@@ -1317,7 +1317,7 @@ namespace Core.ReflectionUtils
                     builder.Append("ref ");
 
                 }
-                builder.AppendFormat("'{0}'", GetSimpleTypeName(pi));
+                builder.AppendFormat("'{0}'", GetSimpleTypeName(type));
                 index++;
             }
             return builder.ToString();

@@ -524,7 +524,7 @@ namespace Core.RichTextProcessor
 
             // Works in a single pass over current leaves. Whitespace-only text nodes are removed
             // too. In <div><span></span></div> the span goes but the div, now empty, stays.
-            var comments = node.Descendants()
+            var emptyNodes = node.Descendants()
 
                  .Where(n => !tagsToPreserve.Contains(n.Name.ToLower()) &&
 
@@ -536,7 +536,7 @@ namespace Core.RichTextProcessor
 
 
 
-            comments.ForEach(n => n.Remove());
+            emptyNodes.ForEach(n => n.Remove());
 
         }
 
@@ -570,11 +570,7 @@ namespace Core.RichTextProcessor
 
             // Elements matching "#ignore" are left alone. Ids, classes and comments are kept. Only
             // the resulting HTML is returned.
-            string computedResult = PreMailer.Net.PreMailer.MoveCssInline(htmlText, removeStyleElements, /* ignoreElements: */ "#ignore",           /* cssText */ null, /* stripIdAndClassAttributes */ false, /* removeComments */ false, /* cssToInlineFormatter */ null, preserveMediaQueries).Html;
-
-
-
-            return computedResult;
+            return PreMailer.Net.PreMailer.MoveCssInline(htmlText, removeStyleElements, /* ignoreElements: */ "#ignore",           /* cssText */ null, /* stripIdAndClassAttributes */ false, /* removeComments */ false, /* cssToInlineFormatter */ null, preserveMediaQueries).Html;
 
         }
 

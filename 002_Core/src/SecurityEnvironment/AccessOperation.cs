@@ -62,14 +62,14 @@ namespace Core.SecurityEnvironment
                 // A group must be added before its operations, since operations find their group
                 // by id.
                 AddOperationGroupToDictionary(
-                    $"{nameof(ToolOperationGroupWithAccessModeName.OGA_01_AccessControlOperations)}",
+                    nameof(ToolOperationGroupWithAccessModeName.OGA_01_AccessControlOperations),
                     ToolOperationGroupWithAccessModeName.OGA_01_AccessControlOperations,
                     ToolOperationGroupWithAccessModeDecription.OGA_01_AccessControlOperations,
                     ref operationGroupsAndSchemaAccessOperations);
 
                 AddAccessToolOperationToDictionary(
-                    $"{nameof(ToolOperationGroupWithAccessModeName.OGA_01_AccessControlOperations)}",
-                    $"{nameof(ToolOperationWithAccessModeName.OGA_01_ATO_0001_SecurityAccessLevel)}",
+                    nameof(ToolOperationGroupWithAccessModeName.OGA_01_AccessControlOperations),
+                    nameof(ToolOperationWithAccessModeName.OGA_01_ATO_0001_SecurityAccessLevel),
                     ToolOperationWithAccessModeName.OGA_01_ATO_0001_SecurityAccessLevel,
                     ToolOperationWithAccessModeDescription.OGA_01_ATO_0001_SecurityAccessLevel,
                     ref operationGroupsAndSchemaAccessOperations,
@@ -81,16 +81,16 @@ namespace Core.SecurityEnvironment
                 #region OGA_01_AccessControlOperations
 
                 AddOperationGroupToDictionary(
-                    $"{nameof(ToolOperationGroupWithAccessModeName.OGA_01_AccessControlOperations)}",
-                    $"Access control operations",
-                    $"The group contains the operations that need access control",
+                    nameof(ToolOperationGroupWithAccessModeName.OGA_01_AccessControlOperations),
+                    "Access control operations",
+                    "The group contains the operations that need access control",
                     ref operationGroupsAndSchemaAccessOperations);
 
                 AddAccessToolOperationToDictionary(
-                    $"{nameof(ToolOperationGroupWithAccessModeName.OGA_01_AccessControlOperations)}",
-                    $"{nameof(ToolOperationWithAccessModeName.OGA_01_ATO_0001_SecurityAccessLevel)}",
-                    $"Security access level",
-                    $"The operation defines the access level of the users",
+                    nameof(ToolOperationGroupWithAccessModeName.OGA_01_AccessControlOperations),
+                    nameof(ToolOperationWithAccessModeName.OGA_01_ATO_0001_SecurityAccessLevel),
+                    "Security access level",
+                    "The operation defines the access level of the users",
                     ref operationGroupsAndSchemaAccessOperations,
                     ref accesssToolOperations);
                 #endregion
@@ -119,8 +119,8 @@ namespace Core.SecurityEnvironment
             // A duplicate group id is ignored and the first name and description are kept.
             if (!groupsAndItsAccessOperation.ContainsKey(myIdOperationGroup))
             {
-                var schemaAccessOp = new OperationGroupInfo(myIdOperationGroup, myNameGroup, myDescriptionGroup);
-                groupsAndItsAccessOperation.Add(myIdOperationGroup, schemaAccessOp);
+                var operationGroup = new OperationGroupInfo(myIdOperationGroup, myNameGroup, myDescriptionGroup);
+                groupsAndItsAccessOperation.Add(myIdOperationGroup, operationGroup);
             }
         }
 
@@ -141,13 +141,13 @@ namespace Core.SecurityEnvironment
             if (groupsAndItsAccessOperation != null)
             {
                 var op = new OperationInfo(myIdAccessToolOperation, myNameOperation, myDescriptionOperation);
-                OperationGroupInfo schemaAccessOp = null;
+                OperationGroupInfo operationGroup = null;
 
                 // An operation whose group is not present is still added to the flat list but
                 // belongs to no group.
-                if (groupsAndItsAccessOperation.TryGetValue(myIdOperationGroup, out schemaAccessOp))
+                if (groupsAndItsAccessOperation.TryGetValue(myIdOperationGroup, out operationGroup))
                 {
-                    schemaAccessOp.AddToolOperation(op);
+                    operationGroup.AddToolOperation(op);
                 }
 
                 if (accessToolOperations == null)

@@ -191,10 +191,10 @@ namespace Core.Utils
     {
       string assemblyCompanyName = null;
 
-      var assemblyInformationalProductObjects = currentAssembly.GetCustomAttributes(typeof(AssemblyCompanyAttribute), true);
-      if (assemblyInformationalProductObjects != null && assemblyInformationalProductObjects.Length > 0)
+      var companyAttributes = currentAssembly.GetCustomAttributes(typeof(AssemblyCompanyAttribute), true);
+      if (companyAttributes != null && companyAttributes.Length > 0)
       {
-        AssemblyCompanyAttribute companyAttr = (AssemblyCompanyAttribute)assemblyInformationalProductObjects[0];
+        AssemblyCompanyAttribute companyAttr = (AssemblyCompanyAttribute)companyAttributes[0];
         if (companyAttr != null)
         {
           assemblyCompanyName = companyAttr.Company;

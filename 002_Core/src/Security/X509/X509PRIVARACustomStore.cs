@@ -563,14 +563,14 @@ namespace Core.Security.X509
         internal static bool EnsureExistsX509Store_Internal(string storeName, StoreLocation storeLocation, OpenFlags flags, ref string errorMessage)
         {
             bool result = false;
-            X509PRIVARACustomStore fge = null;
+            X509PRIVARACustomStore customStore = null;
 
             X509Store store = null;
 
             try
             {
-                fge = new X509PRIVARACustomStore(storeName, storeLocation);
-                fge.CreateX509Store(out store, ref errorMessage, flags);
+                customStore = new X509PRIVARACustomStore(storeName, storeLocation);
+                customStore.CreateX509Store(out store, ref errorMessage, flags);
 
                 // A failure in Open is logged inside CreateX509Store and leaves store null.
                 result = (store != null);
@@ -588,9 +588,9 @@ namespace Core.Security.X509
                     store = null;
                 }
 
-                if (fge != null)
+                if (customStore != null)
                 {
-                    fge.Dispose();
+                    customStore.Dispose();
                 }
             }
 

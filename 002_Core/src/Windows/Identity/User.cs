@@ -24,7 +24,7 @@ namespace Core.Windows.Identity
         /// Set after the first Reload. CleanAndReload does nothing until then, so it cannot run
         /// before the static constructor has loaded the data.
         /// </summary>
-        private static bool oneReloadBySesionNotDone = false;
+        private static bool firstReloadDone = false;
 
         private static string _displayName = null;
         /// <summary>
@@ -120,12 +120,12 @@ namespace Core.Windows.Identity
 
             ReloadCurrentUserInformation();
 
-            oneReloadBySesionNotDone = true;
+            firstReloadDone = true;
         }
 
         internal static void CleanAndReload()
         {
-            if(oneReloadBySesionNotDone)
+            if(firstReloadDone)
             {
                 ClearUserInformationFromFile();
                 Reload();
@@ -181,10 +181,9 @@ namespace Core.Windows.Identity
 
         private static void SetUpDomainContext()
         {
-            ContextType domainCtx = ContextType.Domain;
             // Throws when no domain is reachable. The caller swallows that, which leaves all
             // directory fields empty and skips writing the cache.
-            using (PrincipalContext ctx = new PrincipalContext(domainCtx))
+            using (PrincipalContext ctx = new PrincipalContext(ContextType.Domain))
             {
                 // Each property is read in its own try block so one unreadable attribute does not
                 // prevent the others from loading.

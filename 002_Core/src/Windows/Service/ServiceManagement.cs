@@ -23,8 +23,8 @@ namespace Core.Windows.Service
         /// Format strings with "{0}" slots are filled through string.Format, so a literal brace
         /// added to any of them has to be doubled.
         /// </summary>
-        private const string STRING_BETWEEN_COMAS = "\"{0}\"";
-        private const string WHITESPAC_PLUS_STRING_BETWEEN_COMAS = " \"{0}\"";
+        private const string STRING_BETWEEN_QUOTES = "\"{0}\"";
+        private const string WHITESPACE_PLUS_STRING_BETWEEN_QUOTES = " \"{0}\"";
 
         /// <summary>
         /// In the sc syntax, most options have a space after the "=" ("type= own"). The query
@@ -176,7 +176,7 @@ namespace Core.Windows.Service
             }
             // serverNameParameter is empty or starts with a space, so with no server this yields
             // "sc create ...".
-            string theCommand = "sc" + serverNameParameter + " create " + argsStr;
+            string theCommand = string.Format(SC_CREATE_FORMAT, serverNameParameter, argsStr);
 
             CommandOutput output = null;
             // ExecuteCommand already returns true only for a zero exit code. The extra ExitCode
@@ -306,7 +306,7 @@ namespace Core.Windows.Service
             string argsStr = string.Empty;
             if (args != null && args.Count > 0)
             {
-                argsStr = new string(string.Format(" {0}", string.Join(" ", args)).ToCharArray());
+                argsStr = " " + string.Join(" ", args);
             }
 
             string theCommand = string.Format(SC_QUERY_FORMAT, serverNameParameter, serviceNameParameter, argsStr);
