@@ -1,5 +1,5 @@
-// Stand-in helper for the DevExpress stand-ins that recognise Office packages (.docx, .xlsx,
-// .vsdx) by the zip entries they hold, written from the callers in this tree (002_Core).
+// Helper (not a DevExpress type) shared by the DevExpress stand-ins that recognise Office packages
+// (.docx, .xlsx, .vsdx) by the zip entries they hold, written from their callers in this tree.
 using System.IO;
 using System.IO.Compression;
 using System.Linq;

@@ -8,7 +8,7 @@ namespace Core.Tests
     {
         [Theory]
         [InlineData("part1", "part2", "part4")]
-        public void EncryptText_IsReadBackOnlyWithTheSameKeyParts(string wrong1, string wrong2, string wrong3)
+        public void EncryptText_IsReadBackOnlyWithTheSameKeyParts(string part1, string part2, string wrongPart3)
         {
             const string text = "##TitleOfProduct##:Ñandú 5000";
             HybridService service = HybridService.GetInstance();
@@ -17,7 +17,7 @@ namespace Core.Tests
             string withWrongParts = null;
             try
             {
-                withWrongParts = service.DecryptText(encrypted, wrong1, wrong2, wrong3);
+                withWrongParts = service.DecryptText(encrypted, part1, part2, wrongPart3);
             }
             catch (CryptographicException)
             {

@@ -56,8 +56,8 @@ namespace Core.Tests
         {
             Assert.True("aGVsbG8=".IsBase64String());
             Assert.False("aGVsbG8".IsBase64String());
-            Assert.True("25-50-44-46-2D".HasMagicNumber("25-50-44-46"));
-            Assert.False("50-4B-03-04".HasMagicNumber("25-50-44-46"));
+            Assert.True("25-50-44-46-2D".HasMagicNumber(MagicExtensions.PDF));
+            Assert.False("50-4B-03-04".HasMagicNumber(MagicExtensions.PDF));
         }
 
         [Fact]

@@ -3,7 +3,6 @@ using System.IO;
 using System.Net;
 using System.Net.Mail;
 using System.Net.Security;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using Xunit;
 
@@ -37,8 +36,7 @@ namespace Core.Tests
             public void Dispose()
             {
                 // The watcher would write the file back once it is removed.
-                var watcher = (FileSystemWatcher)typeof(ServerCentificateValidation).GetField("FileSystemWatcher", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-                watcher.EnableRaisingEvents = false;
+                ServerCentificateValidation.FileSystemWatcher.EnableRaisingEvents = false;
                 Directory.Delete(Folder, true);
             }
         }
@@ -47,7 +45,7 @@ namespace Core.Tests
 
         public TrustedHostsTests(TrustedHostsFolder folder)
         {
-            _file = Path.Combine(folder.Folder, "Contoso Labs", "tcu.sys");
+            _file = Path.Combine(folder.Folder, ServerCentificateValidation.CompanyName, ServerCentificateValidation.TrustedCertificateUrisFileName);
         }
 
         /// <summary>
