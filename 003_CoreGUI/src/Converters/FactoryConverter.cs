@@ -90,8 +90,7 @@ namespace Core.GUI.Converters
                 // first type whose short name contains it, so a short name can still match an
                 // unrelated type. GetTypes can throw on assemblies that fail to load.
                 converterType = AppDomain.CurrentDomain.GetAssemblies().Reverse().Select(assembly => assembly.GetType(name)).FirstOrDefault(t => t != null)
-                                 ?? AppDomain.CurrentDomain.GetAssemblies().Reverse().SelectMany(assembly => assembly.GetTypes()).FirstOrDefault(t => t.Name == name)
-                                 ?? AppDomain.CurrentDomain.GetAssemblies().Reverse().SelectMany(assembly => assembly.GetTypes()).FirstOrDefault(t => t.Name.Contains(name));
+                                 ?? AppDomain.CurrentDomain.GetAssemblies().Reverse().SelectMany(assembly => assembly.GetTypes()).Where(t => t.Name.Contains(name)).OrderBy(t => t.Name != name).FirstOrDefault();
 
                 // Misses are not cached, so an unknown name scans every assembly on each call.
                 if (converterType != null)
