@@ -255,11 +255,11 @@ namespace Core
 
 									if (string.Compare(processorArchitecture, "x86", true) == 0)
 									{
-										// An AnyCPU file passes both groups. Any other file must
-										// meet one condition from the first group and one from the
-										// second.
-										isPlatformCorrect = (isNotObfuscatedX86 || isObfuscatedX86 ||  (containsBinProbablyIsAWebService && is32Bit) || isAnyCPU)
-															&& (isObfuscatedX64 || isNotObfuscatedX64 || (containsBinProbablyIsAWebService &&  isX64) || isAnyCPU);
+										// An AnyCPU file passes. A 32-bit file passes in an x86 folder
+										// or a web service, and a 64-bit file in an x64 folder or a web
+										// service.
+										isPlatformCorrect = ((isNotObfuscatedX86 || isObfuscatedX86 ||  containsBinProbablyIsAWebService) && is32Bit)
+															|| ((isObfuscatedX64 || isNotObfuscatedX64 || containsBinProbablyIsAWebService) &&  isX64) || isAnyCPU;
 									}
 									else if (string.Compare(processorArchitecture, "Any CPU", true) == 0 && !isAnyCPU)
 									{

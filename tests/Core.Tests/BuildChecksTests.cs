@@ -48,15 +48,18 @@ namespace Core.Tests
         }
 
         [Fact]
-        public void CheckDLL_PassesAReleaseAnyCpuAssemblyAndReportsAnX64OneExpectedAsAnyCpu()
+        public void CheckDLL_PassesAReleaseAnyCpuOrX86AssemblyInLacAndReportsAnX64One()
         {
             string lac = Path.Combine(root, "lac");
             Directory.CreateDirectory(lac);
             string anyCpu = SampleAssembly.Write(lac, "AnyCpuSample.dll", "anycpu", SampleAssembly.Release + " public class A {}");
             string x64 = SampleAssembly.Write(lac, "X64Sample.dll", "x64", SampleAssembly.Release + " public class B {}");
+            string x86 = SampleAssembly.Write(lac, "X86Sample.dll", "x86", SampleAssembly.Release + " public class C {}");
             StringBuilder log = null;
 
             Assert.Equal(0, DLLChecker.CheckDLL(anyCpu, false, ref log, "x86"));
+            Assert.Equal(0, DLLChecker.CheckDLL(x86, false, ref log, "x86"));
+            Assert.Equal(1, DLLChecker.CheckDLL(x64, false, ref log, "x86"));
             Assert.Equal(1, DLLChecker.CheckDLL(x64, false, ref log, "Any CPU"));
             Assert.Contains("Is Platform Correct: False", log.ToString());
             Assert.Contains("DLL: " + x64, log.ToString());
