@@ -320,6 +320,12 @@ namespace Core.Windows.Service
                 StringReader reader = new StringReader(output.StandardOutput);
                 string textLine = null;
                 textLine = reader.ReadLine();
+                // sc starts its answer with a blank line, which is skipped like those between
+                // blocks.
+                while (textLine != null && string.IsNullOrWhiteSpace(textLine))
+                {
+                    textLine = reader.ReadLine();
+                }
                 string foundValue = string.Empty;
                 long counter = 0;
                 string[] split = null;
