@@ -40,7 +40,10 @@ namespace Core
 
         public static readonly PlainTextToRtfConverter Instance = Singleton<PlainTextToRtfConverter>.Instance;
 
-        private readonly Object _lock = new object();
+        /// <summary>
+        /// The shared document server itself, so the other converters that use it take the same lock.
+        /// </summary>
+        private readonly Object _lock = Singleton<RichEditDocumentServer>.Instance;
 
         public PlainTextToRtfConverter()
         {

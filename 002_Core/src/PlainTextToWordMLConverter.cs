@@ -13,7 +13,10 @@ namespace Core
 
         private const string xmlHeaderChecker = @"<?mso-application progid=""Word.Document""?>";
 
-        private readonly object _lock = new object();
+        /// <summary>
+        /// The shared document server itself, so the other converters that use it take the same lock.
+        /// </summary>
+        private readonly object _lock = Singleton<DevExpress.XtraRichEdit.RichEditDocumentServer>.Instance;
 
         public PlainTextToWordMLConverter()
         {

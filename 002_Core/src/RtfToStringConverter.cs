@@ -9,9 +9,10 @@ namespace Core
         private DevExpress.XtraRichEdit.RichEditDocumentServer xmlDocumentServer;
         /// <summary>
         /// The document server is a shared singleton and each conversion loads, reads and clears
-        /// it, so these steps are locked to keep concurrent calls from mixing content.
+        /// it, so these steps are locked on that server, as in the other converters that use it, to
+        /// keep concurrent calls from mixing content.
         /// </summary>
-        private readonly object _lock = new object();
+        private readonly object _lock = Core.Singleton<DevExpress.XtraRichEdit.RichEditDocumentServer>.Instance;
 
         const string rtfHeaderConst = @"{\rtf";
         public static readonly RtfToStringConverter Instance = Core.Singleton<RtfToStringConverter>.Instance;
