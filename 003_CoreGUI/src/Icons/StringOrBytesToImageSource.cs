@@ -173,12 +173,12 @@ namespace Core.GUI.Icons
                     sizeWasGiven = false;
                     size = int.MinValue;
                 }
-                //If cache not ok
-                if ((!ImageCacheByString.TryGetValue(valueAsString, out var sizeCache)) || (!sizeCache.TryGetValue(size, out result)))
+                // The cache is read under the same lock that writes it, because a Dictionary read
+                // beside a write can fail or loop.
+                lock (ImageCacheByString)
                 {
-                    // Checked again under the lock because another thread may have added the entry
-                    // meanwhile. Adding the same size twice would make Dictionary.Add throw.
-                    lock (ImageCacheByString)
+                    //If cache not ok
+                    if ((!ImageCacheByString.TryGetValue(valueAsString, out var sizeCache)) || (!sizeCache.TryGetValue(size, out result)))
                     {
                         //Try to validte cache a second time (for threadsafe writing)
                         if ((!ImageCacheByString.TryGetValue(valueAsString, out sizeCache)) || (!sizeCache.TryGetValue(size, out result)))
