@@ -14,10 +14,10 @@ namespace Core.Tests
     {
         public const string Release = "[assembly: System.Diagnostics.Debuggable(System.Diagnostics.DebuggableAttribute.DebuggingModes.IgnoreSymbolStoreSequencePoints)]";
 
-        public static string Write(string folder, string fileName, string platform, string source)
+        public static string Write(string folder, string fileName, string platform, string source, params string[] references)
         {
             string path = Path.Combine(folder, fileName);
-            var parameters = new CompilerParameters { OutputAssembly = path, CompilerOptions = "/platform:" + platform };
+            var parameters = new CompilerParameters(references) { OutputAssembly = path, CompilerOptions = "/platform:" + platform };
             string company = "[assembly: System.Reflection.AssemblyCompany(\"the reuse company\")] ";
             CompilerResults results = new CSharpCodeProvider().CompileAssemblyFromSource(parameters, company + source);
             Assert.False(results.Errors.HasErrors);

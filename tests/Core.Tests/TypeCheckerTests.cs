@@ -40,6 +40,28 @@ namespace Core.Tests
         }
 
         [Fact]
+        public void ValidateAssemblyByPath_FailsAnAssemblyWhoseTypesCannotLoad()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "TypeChecker" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string dependency = SampleAssembly.Write(folder, "TypeCheckerBase.dll", "anycpu", "namespace Checked { public class Base {} }");
+                string broken = SampleAssembly.Write(folder, "TypeCheckerBroken.dll", "anycpu", "namespace Checked { public class Derived : Base {} }", dependency);
+                File.Delete(dependency);
+
+                Assert.False(TypeChecker.ValidateAssemblyByPath(broken, RejectBad, out StringBuilder log));
+                Assert.NotEmpty(log.ToString());
+                Assert.False(TypeChecker.ValidateAssemblyByPath(broken, RejectBad, out log, includeNonPublicTypes: true));
+                Assert.NotEmpty(log.ToString());
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void ValidatePublicTypesInAssembly_KeepsWhatTheFilterLogged()
         {
             Assert.True(TypeChecker.ValidatePublicTypesInAssembly(typeof(TypeCheckerTests).Assembly, RejectBad, out StringBuilder log,

@@ -55,7 +55,12 @@ namespace Core.Testing
           {
             types = assembly.GetExportedTypes();
           }
-          catch (Exception) { }
+          catch (Exception ex)
+          {
+            // An assembly whose types cannot be loaded fails, with the reason in the log.
+            result = false;
+            logger.AppendLine(CoreLog.GetInstance().BuildExceptionMessage(ex));
+          }
 
           if (types != null && types.Count() > 0)
           {
@@ -88,7 +93,12 @@ namespace Core.Testing
           {
             types = assembly.GetTypes();
           }
-          catch (Exception) { }
+          catch (Exception ex)
+          {
+            // An assembly whose types cannot be loaded fails, with the reason in the log.
+            result = false;
+            logger.AppendLine(CoreLog.GetInstance().BuildExceptionMessage(ex));
+          }
 
           if (types != null && types.Count() > 0)
           {
