@@ -64,6 +64,10 @@ namespace Core.Tests
 
             Assert.Null(ReflectionUtilsModule.GetConstructorByReflectionFromAssemblyNameAndClassName("mscorlib", "System.Nullable`1", new Type[0], null, new[] { typeof(string) }, ref log));
             Assert.Contains("Is not instantiable generic type", log);
+
+            Assert.Null(ReflectionUtilsModule.GetConstructorByReflectionFromAssemblyNameAndClassName("mscorlib", "System.Collections.Generic.List`1", new[] { typeof(int) },
+                (ci, pis, asm, cls, l) => false, new[] { typeof(string) }, ref log));
+            Assert.Contains("Parameter type problem found", log);
         }
 
         [Fact]

@@ -702,7 +702,7 @@ namespace Core.ReflectionUtils
                     ParameterInfo[] prmInfos = constructorInfo.GetParameters();
                     List<string> myLoadingLog = new List<string>() { string.Empty };
                     // With no validation function any constructor found is returned; on validation
-                    // failure a message is written but constructorInfo is still returned.
+                    // failure a message is written and no constructor is returned.
                     if (validationFunction != null && !validationFunction(constructorInfo, prmInfos, assemblyName, className, myLoadingLog))
                     {
                         loadingLog = string.Format(Resources.CANNOT_INVOKE_CUSTOM_FUNCTION_PARAMETER_TYPE_PROBLEM_FOUND_FORMAT, className, className, assemblyName);
@@ -710,6 +710,7 @@ namespace Core.ReflectionUtils
                         {
                             loadingLog += myLoadingLog[0];
                         }
+                        constructorInfo = null;
                     }
                 }
                 else
