@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
+using System.Text;
 using Core.ReflectionUtils;
 using Xunit;
 
@@ -48,6 +50,9 @@ namespace Core.Tests
                 new[] { typeof(string) }, ref log);
             Assert.IsType<List<string>>(constructor.Invoke(new object[] { 4 }));
             Assert.Null(log);
+
+            Assert.IsType<StringBuilder>(ReflectionUtilsModule.GetConstructorByReflectionFromAssemblyNameAndClassName("mscorlib", "System.Text.StringBuilder", null, null, null, ref log).Invoke(new object[0]));
+            Assert.NotNull(ReflectionUtilsModule.GetConstructorFromTypeWithoutCaringAboutGenericParameters(typeof(List<>), new[] { typeof(int) }, out log));
         }
 
         [Fact]
@@ -68,10 +73,12 @@ namespace Core.Tests
             Assert.Null(ReflectionUtilsModule.GetConstructorByReflectionFromAssemblyNameAndClassName("mscorlib", "System.Collections.Generic.List`1", new[] { typeof(int) },
                 (ci, pis, asm, cls, l) => false, new[] { typeof(string) }, ref log));
             Assert.Contains("Parameter type problem found", log);
+
+            Assert.Null(ReflectionUtilsModule.GetConstructorFromTypeWithoutCaringAboutGenericParameters(typeof(List<>), new[] { typeof(string) }, out log));
         }
 
         [Fact]
-        public void SignatureRules_AcceptTheExpectedInterfaceItselfAndObjectAsTypeArgument()
+        public void SignatureRules_AcceptTheExpectedInterfaceItselfAndObjectOrAStructAsTypeArgument()
         {
             string log = null;
 
@@ -79,6 +86,28 @@ namespace Core.Tests
                 (mi, pis, asm, cls, name, l) => ReflectionUtilsModule.ValidateFunction(mi, new Type[0], new bool[0], typeof(IList<string>), pis, asm, cls, name, l), ref log));
 
             Assert.NotNull(ReflectionUtilsModule.GetConstructorByReflectionFromAssemblyNameAndClassName("mscorlib", "System.Collections.Generic.List`1", new Type[0], null, new[] { typeof(object) }, ref log));
+
+            Assert.Equal(5, ReflectionUtilsModule.GetConstructorByReflectionFromAssemblyNameAndClassName("mscorlib", "System.Nullable`1", new[] { typeof(int) }, null, new[] { typeof(int) }, ref log).Invoke(new object[] { 5 }));
+        }
+
+        [Fact]
+        public void GetTypeFromFullNameInCurrentDomainAssemblies_FindsATypeLoadedAfterAnAssemblyWhoseTypesCannotLoad()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "ReflectionUtils" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string dependency = SampleAssembly.Write(folder, "ReflectionUtilsBase.dll", "anycpu", "namespace Loaded { public class Base {} }");
+                Assembly.LoadFrom(SampleAssembly.Write(folder, "ReflectionUtilsBroken.dll", "anycpu", "namespace Loaded { public class Derived : Base {} }", dependency));
+                File.Delete(dependency);
+                Type found = Assembly.LoadFrom(SampleAssembly.Write(folder, "ReflectionUtilsFound.dll", "anycpu", "namespace Loaded { public class Found {} }")).GetType("Loaded.Found");
+
+                Assert.Equal(found, ReflectionUtilsModule.GetTypeFromFullNameInCurrentDomainAssemblies("Loaded.Found"));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
         }
     }
 }

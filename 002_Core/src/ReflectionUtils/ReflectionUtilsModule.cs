@@ -20,9 +20,19 @@ namespace Core.ReflectionUtils
 
         public static Type GetTypeFromFullNameInCurrentDomainAssemblies(string typeFullName)
         {
-            // GetTypes throws ReflectionTypeLoadException when any loaded assembly has a type that
-            // cannot load, so this can fail because of an unrelated assembly.
-            return AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes()).FirstOrDefault(t => t.FullName == typeFullName);
+            // GetTypes throws ReflectionTypeLoadException when an assembly has a type that cannot
+            // load; the types of that assembly that did load are still searched.
+            return AppDomain.CurrentDomain.GetAssemblies().SelectMany(a =>
+            {
+                try
+                {
+                    return a.GetTypes();
+                }
+                catch (ReflectionTypeLoadException ex)
+                {
+                    return ex.Types.Where(t => t != null).ToArray();
+                }
+            }).FirstOrDefault(t => t.FullName == typeFullName);
         }
         
         /// <summary>
@@ -663,8 +673,9 @@ namespace Core.ReflectionUtils
                                 // parameter T never equals a concrete type passed in.
                                 if (prmI.ParameterType != constructorParameterTypes[index])
                                 {
-                                    // Breaking leaves index at the mismatching position, which is
-                                    // below Length - 1 unless the mismatch is the last parameter.
+                                    // A mismatch moves index past the last position, so the test
+                                    // below fails wherever the mismatch is.
+                                    index = prmInfos.Length;
                                     break;
                                 }
                             }
@@ -683,8 +694,9 @@ namespace Core.ReflectionUtils
                 try
                 {
                     // With bindingAttr given, DefaultBinder is used and the modifiers are null;
-                    // without it, only public instance constructors are searched.
-                    constructorInfo = bindingAttr == null ? sourceType.GetConstructor(constructorParameterTypes) : sourceType.GetConstructor(bindingAttr.Value, Type.DefaultBinder, constructorParameterTypes, null);
+                    // without it, only public instance constructors are searched. Null parameter
+                    // types mean the parameterless constructor.
+                    constructorInfo = bindingAttr == null ? sourceType.GetConstructor(constructorParameterTypes ?? Type.EmptyTypes) : sourceType.GetConstructor(bindingAttr.Value, Type.DefaultBinder, constructorParameterTypes ?? Type.EmptyTypes, null);
                 }
                 catch (AmbiguousMatchException)
                 {
@@ -1255,7 +1267,8 @@ namespace Core.ReflectionUtils
                             if ((constraints & GenericParameterAttributes.DefaultConstructorConstraint) != 0)
                             {
                                 // there's an additional check if we have a Default Construtor constructor, see if our type has a default public constructor.
-                                result = providedType.GetConstructor(new Type[0]) != null;
+                                // A struct always has one, though reflection lists none.
+                                result = providedType.IsValueType || providedType.GetConstructor(new Type[0]) != null;
                             }
                             if (result && (constraints & GenericParameterAttributes.ReferenceTypeConstraint) != 0)
                             {
