@@ -413,8 +413,11 @@ namespace Core
 
 
             }
-            // When either input is null, empty or whitespace, the method returns false and reports
-            // no change, even if only one side is missing.
+            // When only one side is null, empty or whitespace, that is a change.
+            else
+            {
+                result = String.IsNullOrWhiteSpace(storedOpenXML) != String.IsNullOrWhiteSpace(incomingWordOpenXML);
+            }
             return result;
         }
 

@@ -18,5 +18,15 @@ namespace Core.Tests
 
             Assert.Equal(changed, XMLComparer.Compare(stored, string.Format(Format, incomingProperties, incomingText)));
         }
+
+        [Fact]
+        public void Compare_SeesAChangeWhenOnlyOneSideIsEmpty()
+        {
+            string stored = string.Format(Format, "<w:b/>", "Hi");
+
+            Assert.True(XMLComparer.Compare(stored, ""));
+            Assert.True(XMLComparer.Compare("", stored));
+            Assert.False(XMLComparer.Compare("", " "));
+        }
     }
 }
