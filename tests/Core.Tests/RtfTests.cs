@@ -28,6 +28,7 @@ namespace Core.Tests
 
             Assert.Equal("a\r\nline2\tx\u00E9", RtfConversionHelper.RtfToPlainText(unicode));
             Assert.Equal("a\r\nline2\tx\u00E9", RtfConversionHelper.RtfToPlainText(ansi));
+            Assert.Equal("a\r\nb", RtfConversionHelper.RtfToPlainText(RtfEncoder.WrapAsRtfDocument(RtfEncoder.EncodeTextWithAnsiHexFallback("a\nb"))));
         }
 
         [Fact]

@@ -185,17 +185,17 @@ namespace Core.Rtf
 			var enc = Encoding.GetEncoding(codePage, EncoderFallback.ExceptionFallback, DecoderFallback.ExceptionFallback);
 			var sb = new StringBuilder(s.Length + 32);
 
-			// iterate by char, encoding each char with the target code page
-			foreach (char ch in s)
+			// iterate by char, encoding each char with the target code page; a CRLF pair is read as
+			// one CR
+			foreach (char ch in s.Replace("\r\n", "\r"))
 			{
 				// Escape RTF specials
 				if (ch == '\\') { sb.Append("\\\\"); continue; }
 				if (ch == '{') { sb.Append("\\{"); continue; }
 				if (ch == '}') { sb.Append("\\}"); continue; }
-				// Here CR maps to \par and LF is dropped, so CRLF, CR and LF-only input differ.
-				// LF-only text loses its line breaks entirely.
+				// A CR, an LF or a CRLF pair each give one \par, as in EncodeText.
 				if (ch == '\r') { sb.Append("\\par "); continue; }
-				if (ch == '\n') { continue; }
+				if (ch == '\n') { sb.Append("\\par "); continue; }
 				if (ch == '\t') { sb.Append("\\tab "); continue; }
 
 				if (ch <= 127)
