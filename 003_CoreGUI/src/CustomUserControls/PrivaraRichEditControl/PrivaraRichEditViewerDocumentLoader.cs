@@ -188,17 +188,17 @@ namespace Core.GUI.CustomUserControls.PrivaraRichEditControl
                     if (inputFormat != DocumentFormat.Undefined)
                         throw new InvalidOperationException("InputFormat '" + inputFormat + "' is a binary document format. Provide Text as byte[] or Stream instead of string.");
 
-                    // Detection order matters: RTF is tested first by its leading marker, and HTML
-                    // before WordML because WordML is XML and could contain tag names the HTML
-                    // check accepts.
+                    // Detection order matters: RTF is tested first by its leading marker, MHT before
+                    // HTML because an MHT archive carries an HTML body, and HTML before WordML
+                    // because WordML is XML and could contain tag names the HTML check accepts.
                     if (LooksLikeRtf(value))
                         server.RtfText = value;
+                    else if (LooksLikeMht(value))
+                        server.MhtText = value;
                     else if (LooksLikeHtml(value))
                         server.HtmlText = value;
                     else if (LooksLikeWordMl(value))
                         server.WordMLText = value;
-                    else if (LooksLikeMht(value))
-                        server.MhtText = value;
                     else
                         server.Text = value;
                     break;
@@ -257,12 +257,12 @@ namespace Core.GUI.CustomUserControls.PrivaraRichEditControl
 
                     if (LooksLikeRtf(value))
                         control.RtfText = value;
+                    else if (LooksLikeMht(value))
+                        control.MhtText = value;
                     else if (LooksLikeHtml(value))
                         control.HtmlText = value;
                     else if (LooksLikeWordMl(value))
                         control.WordMLText = value;
-                    else if (LooksLikeMht(value))
-                        control.MhtText = value;
                     else
                         control.Text = value;
                     EnsureStringWasRendered(control, value);
