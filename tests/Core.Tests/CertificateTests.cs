@@ -117,6 +117,28 @@ namespace Core.Tests
         }
 
         [Fact]
+        public void CustomStore_OpensABuiltInStoreByItsSystemName()
+        {
+            string errorMessage = null;
+            X509Certificate2 authority = MakeCertificate("Privara Authority", ClientAuthentication);
+
+            using (var store = new X509PRIVARACustomStore(StoreName.CertificateAuthority, StoreLocation.CurrentUser))
+            using (var system = new X509Store(StoreName.CertificateAuthority, StoreLocation.CurrentUser))
+            {
+                Assert.True(store.AddCertificate(authority, ref errorMessage));
+                try
+                {
+                    system.Open(OpenFlags.ReadOnly);
+                    Assert.Single(system.Certificates.Find(X509FindType.FindByThumbprint, authority.Thumbprint, false));
+                }
+                finally
+                {
+                    store.RemoveCertificate(authority, ref errorMessage);
+                }
+            }
+        }
+
+        [Fact]
         public void ValidateCertificate_BuildsTheChainAndLooksTheSubjectUpInTheStore()
         {
             string errorMessage = null;

@@ -37,9 +37,9 @@ namespace Core.Security.X509
         /// <param name="storeLocation">The store location.</param>
         public X509PRIVARACustomStore(StoreName storeName, StoreLocation storeLocation)
         {
-            // Enum.GetName yields the enum member's name, so a built-in store is opened by its
-            // system name and never gets the PRIVARA prefix.
-            this._certificateStoreName =  Enum.GetName(typeof(StoreName), storeName);
+            // X509Store gives the system name of a built-in store (CertificateAuthority is "CA"), so
+            // the store is opened by that name and never gets the PRIVARA prefix.
+            this._certificateStoreName =  new X509Store(storeName, storeLocation).Name;
             this._certificateStoreLocation = storeLocation;
         }
 
@@ -61,8 +61,8 @@ namespace Core.Security.X509
             if (Enum.IsDefined(typeof(StoreName), storeName))
             {
                 // A string matching a StoreName member exactly, with the same casing, opens that
-                // system store unchanged.
-                this._certificateStoreName = storeName;
+                // system store under its system name.
+                this._certificateStoreName = new X509Store((StoreName)Enum.Parse(typeof(StoreName), storeName), storeLocation).Name;
             }
             else
             {
