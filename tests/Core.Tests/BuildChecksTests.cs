@@ -23,6 +23,18 @@ namespace Core.Tests
             Assert.False(results.Errors.HasErrors);
             return path;
         }
+
+        /// <summary>
+        /// Builds an assembly whose public type derives from one in a second assembly, then deletes
+        /// the second one, so the first one's types cannot load.
+        /// </summary>
+        public static string WriteWithMissingBase(string folder, string name)
+        {
+            string dependency = Write(folder, name + "Base.dll", "anycpu", "namespace Broken { public class Base {} }");
+            string broken = Write(folder, name + "Broken.dll", "anycpu", "namespace Broken { public class Derived : Base {} }", dependency);
+            File.Delete(dependency);
+            return broken;
+        }
     }
 
     public class BuildChecksTests : IDisposable

@@ -97,9 +97,7 @@ namespace Core.Tests
             Directory.CreateDirectory(folder);
             try
             {
-                string dependency = SampleAssembly.Write(folder, "ReflectionUtilsBase.dll", "anycpu", "namespace Loaded { public class Base {} }");
-                Assembly.LoadFrom(SampleAssembly.Write(folder, "ReflectionUtilsBroken.dll", "anycpu", "namespace Loaded { public class Derived : Base {} }", dependency));
-                File.Delete(dependency);
+                Assembly.LoadFrom(SampleAssembly.WriteWithMissingBase(folder, "ReflectionUtils"));
                 Type found = Assembly.LoadFrom(SampleAssembly.Write(folder, "ReflectionUtilsFound.dll", "anycpu", "namespace Loaded { public class Found {} }")).GetType("Loaded.Found");
 
                 Assert.Equal(found, ReflectionUtilsModule.GetTypeFromFullNameInCurrentDomainAssemblies("Loaded.Found"));

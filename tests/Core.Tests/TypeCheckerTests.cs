@@ -46,9 +46,7 @@ namespace Core.Tests
             Directory.CreateDirectory(folder);
             try
             {
-                string dependency = SampleAssembly.Write(folder, "TypeCheckerBase.dll", "anycpu", "namespace Checked { public class Base {} }");
-                string broken = SampleAssembly.Write(folder, "TypeCheckerBroken.dll", "anycpu", "namespace Checked { public class Derived : Base {} }", dependency);
-                File.Delete(dependency);
+                string broken = SampleAssembly.WriteWithMissingBase(folder, "TypeChecker");
 
                 Assert.False(TypeChecker.ValidateAssemblyByPath(broken, RejectBad, out StringBuilder log));
                 Assert.NotEmpty(log.ToString());
